@@ -1,0 +1,10 @@
+namespace Monetization.ViewModels
+{
+    /// <summary>
+    /// Returns a popup view model each time it is called.
+    /// </summary>
+    public interface ITrayOfferPopupViewModelFactory
+    {
+        ITrayOfferPopupViewModel CreateInstance();
+    }
+}

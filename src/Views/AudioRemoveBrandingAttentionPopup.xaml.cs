@@ -1,0 +1,18 @@
+using System.Windows;
+using Freemake.CustomControls;
+
+namespace Monetization.Views
+{
+    /// <summary>
+    /// Interaction logic for AudioRemoveBrandingAttentionPopup.xaml
+    /// </summary>
+	public partial class AudioRemoveBrandingAttentionPopup : NonRectWindow
+	{
+        public AudioRemoveBrandingAttentionPopup()
+        {
+            InitializeComponent();
+            // A missing "MyWindowStyle" resource leaves Style null rather than throwing.
+            Style = TryFindResource("MyWindowStyle") as Style;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+using Freemake.CustomControls;
+
+namespace Monetization.Views
+{
+	public partial class VideoDurationConstraintPopupView : NonRectWindow
+	{
+		public VideoDurationConstraintPopupView()
+		{
+			InitializeComponent();
+
+			// The style must exist in an enclosing resource scope, or it resolves to null.
+			Style = TryFindResource("MyWindowStyle") as Style;
+		}
+	}
+}
