@@ -38,7 +38,7 @@ namespace Monetization.Services
             // Every screen event goes straight to the result handler given here; the handler
             // cannot be replaced later.
             AlreadyHaveKeyViewModel.OnAcceptButtonClicked += resultHandler.HandleEnteredKeyAccept;
-            AlreadyHaveKeyViewModel.OnGetFreemake2025Clicked += resultHandler.HandleShowFreemake2025Offer;
+            AlreadyHaveKeyViewModel.OnGetDravoto2025Clicked += resultHandler.HandleShowDravoto2025Offer;
             AlreadyHaveKeyViewModel.OnKeyPropertyChanged += resultHandler.HandleKeyChanged;
             AlreadyHaveKeyViewModel.OnCancel += resultHandler.HandleCancel;
             AlreadyHaveKeyViewModel.OnReactivateLinkClicked += resultHandler.HandleReactivateKey;

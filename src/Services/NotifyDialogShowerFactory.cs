@@ -1,4 +1,4 @@
-using Common.FreemakeDialogs;
+using Common.DravotoDialogs;
 
 namespace Monetization.Services
 {

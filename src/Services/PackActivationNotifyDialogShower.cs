@@ -1,4 +1,4 @@
-using Common.FreemakeDialogs;
+using Common.DravotoDialogs;
 using Monetization.Services.TextProviders.PackInstalled;
 
 namespace Monetization.Services
@@ -19,17 +19,17 @@ namespace Monetization.Services
         {
             // The first button gets the pack's own text; the others use the shared Yes, Cancel and
             // No captions.
-            var buttonTextProvider = new FreemakeDialogButtonTextProvider(
+            var buttonTextProvider = new DravotoDialogButtonTextProvider(
                 _packFormsTextProvider.PackInstalledButtonText,
-                Common.FreemakeCommon.Yes,
-                Common.FreemakeCommon.Cancel,
-                Common.FreemakeCommon.No);
-            var dialogShower = new FreemakeDialogShower(buttonTextProvider);
+                Common.DravotoCommon.Yes,
+                Common.DravotoCommon.Cancel,
+                Common.DravotoCommon.No);
+            var dialogShower = new DravotoDialogShower(buttonTextProvider);
 
             dialogShower.Show(
                 _packFormsTextProvider.PackInstalledWindowTitle,
                 _packFormsTextProvider.PackInstalledWindowText,
-                FreemakeDialogIcon.Information);
+                DravotoDialogIcon.Information);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using Common.Services;
 using Common.Tools;
-using Common.FreemakeDialogs;
+using Common.DravotoDialogs;
 using Monetization.Packs;
 using Monetization.ResultHandlers;
 using Monetization.ViewModels;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using Dravoto.CustomControls.Commands;
+using Common.Commands;
 using Monetization.Model;
 using Monetization.Services.DesignProviders;
 using Monetization.Services.TextProviders.PackForms;

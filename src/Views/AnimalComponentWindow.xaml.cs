@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using Freemake.CustomControls;
+using Dravoto.CustomControls;
 
 namespace Monetization.Views
 {

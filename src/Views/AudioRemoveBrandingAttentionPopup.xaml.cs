@@ -1,5 +1,5 @@
 using System.Windows;
-using Freemake.CustomControls;
+using Dravoto.CustomControls;
 
 namespace Monetization.Views
 {

@@ -1,4 +1,4 @@
-using Freemake.CustomControls;
+using Dravoto.CustomControls;
 
 namespace Monetization.Views
 {

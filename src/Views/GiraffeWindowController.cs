@@ -2,7 +2,7 @@ using System.Globalization;
 using System.Linq;
 using Common.Monetization;
 using Common.Services;
-using SplitTesting;
+using Tests = SplitTesting.Tests;
 
 namespace Monetization.Views
 {
@@ -81,7 +81,7 @@ namespace Monetization.Views
         {
             // && binds tighter than ||. The 2027 offers alone select the low-price image even on
             // holidays. The improved offers select it only on non-holidays.
-            if (Tests.ImprovedOffers.IsEnabled && !HolidayCalendar.IsHoliday || Tests.Freemake20XXOffers.Is2027OffersEnabled)
+            if (Tests.ImprovedOffers.IsEnabled && !HolidayCalendar.IsHoliday || Tests.Dravoto20XXOffers.Is2027OffersEnabled)
             {
                 // The low-price image sits 610 left of the main window's right edge and 55 above
                 // its top.

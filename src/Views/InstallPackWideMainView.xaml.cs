@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Input;
-using FreemakeCommon;
-using Freemake.CustomControls;
+using Dravoto.CustomControls;
 
 using Monetization.ViewModels;
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Media.Imaging;
 using Common.Views;
-using Freemake.CustomControls;
+using Dravoto.CustomControls;
 using Monetization.ViewModels;
 using Toggling;
 

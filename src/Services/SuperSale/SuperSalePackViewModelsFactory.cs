@@ -1,4 +1,3 @@
-using Monetization.Jobs;
 using Monetization.Payments;
 using Monetization.Services.TextProviders;
 using Monetization.Services.TextProviders.PackForms;

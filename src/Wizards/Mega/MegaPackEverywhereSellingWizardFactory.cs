@@ -10,7 +10,6 @@ using Common.Models;
 using Common.Services;
 using Common.Tools;
 using Common.Tools.License;
-using Dravoto.CustomControls.Resources;
 using Monetization.Packs;
 using Monetization.Packs.Mega;
 using Monetization.Payments;

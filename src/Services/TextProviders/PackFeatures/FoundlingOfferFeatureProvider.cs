@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Monetization.Payments;
 using Monetization.Resources;
-using SplitTesting;
+using Tests = SplitTesting.Tests;
 using Toggling;
 
 namespace Monetization.Services.TextProviders.PackFeatures
@@ -14,7 +14,7 @@ namespace Monetization.Services.TextProviders.PackFeatures
     public class FoundlingOfferFeatureProvider : IOfferFeatureProvider
     {
         /// <summary>
-        /// Only the six listed offer types are supported. Any other value, including a newly added
+        /// Only the seven listed offer types are supported. Any other value, including a newly added
         /// enum member, throws ArgumentOutOfRangeException, so new offer types must be mapped here.
         /// </summary>
         public List<PackFeature> Provide(OfferType offerType, OfferwallTunnel offerwallTunnel) =>
@@ -24,7 +24,7 @@ namespace Monetization.Services.TextProviders.PackFeatures
                     ProvideTrialFeatures(offerwallTunnel),
                 OfferType.LimitedSubscriptionMonth or OfferType.TrialUnlimitedSubscriptionMonthBlackFriday =>
                     ProvideSubscriptionFeatures(offerwallTunnel),
-                OfferType.UnlimitedLifetimeBlackFriday or OfferType.UnlimitedLifetime =>
+                OfferType.UnlimitedLifetimeBlackFriday or OfferType.UnlimitedLifetime or OfferType.SpecialOffer =>
                     ProvideLifetimeFeatures(offerwallTunnel),
                 _ => throw new ArgumentOutOfRangeException(nameof(offerType), offerType, null)
             };

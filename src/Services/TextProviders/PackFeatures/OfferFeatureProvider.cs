@@ -38,7 +38,7 @@ namespace Monetization.Services.TextProviders.PackFeatures
                     => ProvideTrialFeatures(offerwallTunnel),
                 OfferType.OneMonthSubscription or OfferType.SixMonthSubscription
                     => ProvideSubscriptionFeatures(offerwallTunnel),
-                OfferType.OneTimeLifetime or OfferType.OneTimeLifetimeRiggedDemo
+                OfferType.OneTimeLifetime or OfferType.OneTimeLifetimeRiggedDemo or OfferType.SpecialOffer
                     => ProvideLifetimeFeatures(offerwallTunnel),
                 _ => throw new ArgumentOutOfRangeException(nameof(offerType), offerType, null)
             };

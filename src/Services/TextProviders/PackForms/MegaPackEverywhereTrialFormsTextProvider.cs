@@ -1,6 +1,6 @@
 using Common.Monetization;
 using Monetization.Resources;
-using SplitTesting;
+using Tests = SplitTesting.Tests;
 
 namespace Monetization.Services.TextProviders.PackForms
 {

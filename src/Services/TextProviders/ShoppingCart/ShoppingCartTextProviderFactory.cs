@@ -1,4 +1,4 @@
-using SplitTesting;
+using Tests = SplitTesting.Tests;
 
 namespace Monetization.Services.TextProviders.ShoppingCart
 {
