@@ -55,6 +55,7 @@ namespace Monetization.Services
             InitializeDiscountOfferViewModel(offerHandler);
             InitializeEnterKeyViewModel(enterKeyHandler);
             InitializeWaitingKeyViewModel();
+            InitializeSurveyAfterOfferViewModel(surveyHandler);
 
             ContainerViewModel.CloseClicked += offerHandler.HandleClose;
             // Runs after the offer handler's close, then marks the container as closed so the next
@@ -366,6 +367,12 @@ namespace Monetization.Services
         private void InitializeWaitingKeyViewModel()
         {
             ContainerViewModel.WaitingKeyViewModel = _packViewModelsFactory.CreateWaitingKeyViewModel();
+        }
+
+        private void InitializeSurveyAfterOfferViewModel(ISurveyHandler surveyHandler)
+        {
+            ContainerViewModel.SurveyAfterOfferViewModel = _packViewModelsFactory.CreateSurveyAfterOfferViewModel();
+            ContainerViewModel.SurveyAfterOfferViewModel.OkSurveyClicked += surveyHandler.HandleOk;
         }
     }
 }

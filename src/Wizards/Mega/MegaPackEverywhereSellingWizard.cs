@@ -114,6 +114,8 @@ namespace Monetization.Wizards.Mega
             _stateMachine.SuccessDialog += ShowSuccessDialog;
             _stateMachine.EnterKeyInstalled += EnterKeyInstalled;
             _stateMachine.EnterKeyTypingClose += EnterKeyTypingClose;
+            _stateMachine.SurveyShow += SurveyShownHandler;
+            _stateMachine.SurveyCloseClicked += CloseSurveyClickedHandler;
             // Wizard completion is forwarded from the state machine, and the event may have no
             // subscribers.
             _stateMachine.Completed += () => Completed?.Invoke();

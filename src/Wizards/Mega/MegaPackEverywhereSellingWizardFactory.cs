@@ -187,7 +187,7 @@ namespace Monetization.Wizards.Mega {
 
 			MegaPackEverywhereStateMachine stateMachine = new MegaPackEverywhereStateMachine(
 				_asyncExecutor,
-				MegaPackEverywhereSellingState.Initial
+				MegaPackEverywhereSellingState.Initial, _applicationSettings
 			);
 
 			MegaPackEverywhereSellingWizard instance = new MegaPackEverywhereSellingWizard(

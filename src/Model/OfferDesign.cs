@@ -1,0 +1,13 @@
+namespace Monetization.Model
+{
+    /// <summary>
+    /// The look of the offer window; each design provider returns one.
+    /// </summary>
+    public enum OfferDesign
+    {
+        Everywhere,
+        Dravoto2025,
+        Dravoto2026,
+        Dravoto2027
+    }
+}

@@ -1,0 +1,6 @@
+namespace Monetization.Packs.Downloader
+{
+    public enum PremiumPackSellingState
+    {
+    }
+}

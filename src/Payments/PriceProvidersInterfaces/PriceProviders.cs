@@ -1,0 +1,15 @@
+namespace Monetization.Payments.PriceProvidersInterfaces
+{
+    public interface ISubscriptionPricesProvider
+    {
+    }
+
+    public interface IDiscountPriceProvider
+    {
+        decimal GetDiscountPrice();
+        /// <summary>
+        /// The discount in percent.
+        /// </summary>
+        int GetDiscount();
+    }
+}

@@ -1,0 +1,9 @@
+using Monetization.Model;
+
+namespace Monetization.Services.DesignProviders
+{
+    public interface IOfferDesignProvider
+    {
+        OfferDesign GetOfferDesign();
+    }
+}

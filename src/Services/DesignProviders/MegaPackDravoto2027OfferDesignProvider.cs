@@ -1,0 +1,15 @@
+using Monetization.Model;
+
+namespace Monetization.Services.DesignProviders
+{
+    public class MegaPackDravoto2027OfferDesignProvider : IOfferDesignProvider
+    {
+        /// <summary>
+        /// Always returns the same design.
+        /// </summary>
+        public OfferDesign GetOfferDesign()
+        {
+            return OfferDesign.Dravoto2027;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace Monetization.Services.KeyAutoActivation
+{
+    /// <summary>
+    /// Fetches a bought key in the background and reports it or its failure.
+    /// </summary>
+    public interface IAutoActivationService
+    {
+        bool IsRunning { get; }
+        string Key { get; }
+        event Action<string> KeyReceived;
+        event Action KeyReceiveFailed;
+        void StartTryingToReceiveKey(Guid paramId);
+        void StopTryingToReceiveKey();
+        void StopTryingToReceiveKeyAfter(TimeSpan time);
+    }
+}

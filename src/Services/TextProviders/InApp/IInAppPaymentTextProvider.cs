@@ -1,0 +1,6 @@
+namespace Monetization.Services.TextProviders.InApp
+{
+    public interface IInAppPaymentTextProvider
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Monetization.Services.TextProviders.KingLevel
+{
+    public interface IExitOfferTextProvider
+    {
+    }
+
+    public interface IKingLevelFormTextProvider
+    {
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using Common.Tools;
+using Monetization.ResultHandlers;
+using Monetization.Services.TextProviders;
+using Monetization.Services.TextProviders.PackInstalled;
+using Monetization.ViewModels;
+
+namespace Monetization.Services
+{
+    /// <summary>
+    /// Shows the pack sale screens; InitializeViewModels comes first.
+    /// </summary>
+    public interface IPackSaleUiService : IPackSaleUiServiceSpy
+    {
+        void InitializeViewModels(IOfferResultHandler offerHandler, IEnterKeyResultHandler enterKeyHandler, ISurveyHandler surveyHandler);
+        void ShowBarrier(IBarrierViewModel barierViewModel, IBarrierHandler handler);
+        void ShowGift(IGiftViewModel giftViewModel, IGiftHandler handler);
+        void ShowOffer();
+        void ShowSurveyAfterOffer();
+        void ShowDiscountOffer();
+        void ShowEnterKey();
+        void ShowWaitingKey();
+        void ShowReceivedKey(string key);
+        void ShowEnterKeyInstalled(string key);
+        void ApplyKeyValidationResult(KeyValidationResult keyValidationResult);
+        void ExecuteInDisabledKeyEnterContext(Action action);
+        void CloseBarrier(IBarrierViewModel barrierViewModel);
+        void CloseGift(IGiftViewModel giftViewModel);
+        void CloseEnterKey();
+        void ShowSuccessDialog();
+    }
+
+    public interface IPackSaleUiServiceSpy
+    {
+        IPackStateViewModel ContainerViewModel { get; }
+    }
+
+    public interface IAlreadyHaveKeyUiService
+    {
+        void InitializeViewModel(IAlreadyHaveKeyTextProvider textProvider, IAlreadyHaveKeyResultHandler resultHandler);
+        void ShowEnterKey();
+        void CloseEnterKey();
+        void ApplyKeyValidationResult(KeyValidationResult keyValidationResult);
+    }
+
+    public interface IAlreadyHaveKeyUiServiceSpy
+    {
+        IAlreadyHaveKeyViewModel AlreadyHaveKeyViewModel { get; }
+    }
+
+    public interface INotifyDialogShower
+    {
+        void Show();
+    }
+
+    public interface INotifyDialogShowerFactory
+    {
+        INotifyDialogShower CreateNotifyDialogShower(IPackInstalledTextProvider textProvider);
+    }
+
+    public interface IDiscountOfferViewModelFactory
+    {
+        IDiscountOfferViewModel CreateDiscountOfferViewModel();
+    }
+}
