@@ -3,14 +3,7 @@ using System;
 
 namespace Common.Monetization {
 	public class HolidayCalendar {
-		private readonly Func<DateTime> _today;
-
-		public static HolidayCalendar Instance { get; } = new HolidayCalendar(() => DateTime.Today);
-
-		/// <param name="today">Gives the date to judge; Instance uses DateTime.Today.</param>
-		public HolidayCalendar(Func<DateTime> today) {
-			_today = today;
-		}
+		public static HolidayCalendar Instance { get; } = new HolidayCalendar();
 
 		/// <summary>The day after the fourth Thursday of November.</summary>
 		public bool IsBlackFriday => Today == BlackFriday(Today.Year);
@@ -23,7 +16,7 @@ namespace Common.Monetization {
 
 		public bool IsHoliday => IsBlackFriday || IsCyberMonday || IsChristmas;
 
-		private DateTime Today => _today().Date;
+		private static DateTime Today => DateTime.Today;
 
 		private static DateTime BlackFriday(int year) {
 			var first = new DateTime(year, 11, 1);

@@ -1,0 +1,36 @@
+using Monetization.Services;
+using Xunit;
+
+namespace Monetization.Tests.ServiceTests {
+	public class LicenseStorageTests {
+		[Fact]
+		public void SaveReadDelete_KeepsTheKeyProtected() {
+			var registry = new MemoryRegedit();
+			var storage = new LicenseStorage(registry, "MegaPackKey");
+			Assert.Equal(string.Empty, storage.Read());
+
+			storage.Save("AAAA-BBBB");
+			Assert.DoesNotContain("AAAA-BBBB", registry.Values["MegaPackKey"]);
+			Assert.Equal("AAAA-BBBB", storage.Read());
+
+			storage.Delete();
+			Assert.NotEqual("AAAA-BBBB", storage.Read());
+		}
+
+		[Fact]
+		public void Business_PrefersMachineKey_WritesOnlyUserKey() {
+			var machineRegistry = new MemoryRegedit();
+			var machine = new LicenseStorage(machineRegistry, "Key");
+			var business = new BusinessLicenseStorage(machine, new LicenseStorage(new MemoryRegedit(), "Key"));
+
+			business.Save("USER-KEY");
+			Assert.Equal("USER-KEY", business.Read());
+			Assert.Empty(machineRegistry.Values);
+
+			machine.Save("MACHINE-KEY");
+			Assert.Equal("MACHINE-KEY", business.Read());
+			business.Delete();
+			Assert.Equal("MACHINE-KEY", business.Read());
+		}
+	}
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Analytics.Events.FVC;
+using Monetization.Packs.Mega;
+using Monetization.Payments;
+using Monetization.ViewModels;
+using SplitTesting.Tests;
+using Xunit;
+
+namespace Monetization.Tests.WizardTests {
+	public class MegaPackWizardTests {
+		[Fact]
+		public void CardPurchaseThenTypedKey_ActivatesPackShowsSuccessAndCompletes() {
+			var rig = new MegaRig();
+			rig.Checker.Valid("KEY-1");
+			var wizard = rig.Create();
+			var completed = 0;
+			wizard.Completed += () => completed++;
+
+			wizard.Start();
+			var container = rig.Navigator.Container;
+			Assert.True(container.OfferViewModel.IsVisible);
+
+			container.OfferViewModel.SelectedOfferType = OfferType.UnlimitedOneMonth;
+			container.OfferViewModel.PayWithCardCommand.Execute(null);
+			var paid = Assert.Single(rig.Card.Paid);
+			Assert.Same(WOffers.All[1], paid.Offer);
+			Assert.Empty(rig.PayPal.Paid);
+			var enterKey = container.EnterKeyViewModel;
+			Assert.True(enterKey.IsVisible);
+
+			enterKey.Key = "KEY-1";
+			Assert.Equal(new[] { "KEY-1" }, rig.Checker.Asked);
+			Assert.True(enterKey.KeyValidationResult.CanAcceptKey);
+			Assert.Equal("Thanks", enterKey.Text);
+
+			((EnterKeyViewModel)enterKey).AcceptCommand.Execute(null);
+			Assert.Equal(new[] { "KEY-1" }, rig.Pack.Activated);
+			Assert.Equal(1, rig.Dialog.Shown);
+			Assert.Equal(1, completed);
+			Assert.Contains(container, rig.Navigator.Closed);
+			Assert.Equal(1, rig.Analytics.Count<InsertKeyWindowWithKeyEvent>());
+
+			// A purchase notification on the success state is refused: the wizard stays (its polling is ended below).
+			rig.Notifier.Raise(null);
+			Assert.Equal(MegaPackEverywhereSellingState.SuccessDialog, wizard.State);
+			Assert.Equal(0, rig.Analytics.Count<KeyActivationLoadingWindowShowEvent>());
+			rig.AutoActivation.StopTryingToReceiveKey();
+		}
+
+		[Fact]
+		public void ClosingOffer_ShowsSurveyOnceThenDiscountThenCompletes() {
+			var rig = new MegaRig();
+			var wizard = rig.Create();
+			var completed = 0;
+			wizard.Completed += () => completed++;
+			wizard.Start();
+			var container = rig.Navigator.Container;
+
+			container.CloseCommand.Execute(null);
+			Assert.True(container.SurveyAfterOfferViewModel.IsVisible);
+			Assert.True(rig.Settings.IsSurveyAlreadyShown);
+
+			container.CloseCommand.Execute(null);
+			Assert.True(container.DiscountOfferViewModel.IsVisible);
+			Assert.Equal(0, completed);
+
+			container.CloseCommand.Execute(null);
+			Assert.Equal(1, completed);
+			Assert.Equal(1, rig.Analytics.Count<ShowSurveyAfterOfferEvent>());
+		}
+
+		[Fact]
+		public void ShownSurveyIsSkipped_AndFalseConditionSkipsDiscountOffer() {
+			var rig = new MegaRig();
+			rig.Settings.IsSurveyAlreadyShown = true;
+			var second = rig.Create();
+			second.Start();
+			rig.Navigator.Container.CloseCommand.Execute(null);
+			Assert.True(rig.Navigator.Container.DiscountOfferViewModel.IsVisible);
+			Assert.Equal(MegaPackEverywhereSellingState.DiscountOffer, second.State);
+
+			rig.Condition.Value = false;
+			var third = rig.Create();
+			var completed = 0;
+			third.Completed += () => completed++;
+			third.Start();
+			rig.Navigator.Container.CloseCommand.Execute(null);
+			Assert.False(rig.Navigator.Container.DiscountOfferViewModel.IsVisible);
+			Assert.Equal(1, completed);
+			Assert.Equal(0, rig.Analytics.Count<ShowSurveyAfterOfferEvent>());
+		}
+
+		[Fact]
+		public void PurchaseNotification_ShowsReceivedKeyAndAcceptingItActivatesPack() {
+			var receiver = new WKeyReceiver();
+			var rig = new MegaRig(receiver);
+			rig.Checker.Valid("AUTO-KEY");
+			var wizard = rig.Create();
+			var completed = 0;
+			wizard.Completed += () => completed++;
+			wizard.Start();
+			var container = rig.Navigator.Container;
+			container.OfferViewModel.PayWithCardCommand.Execute(null);
+
+			rig.Notifier.Raise(null);
+			Assert.True(container.WaitingKeyViewModel.IsVisible);
+			Assert.Equal(rig.Card.Paid[0].PaymentSessionId.ToString(), receiver.ParamId);
+
+			using (var received = new ManualResetEventSlim()) {
+				// Runs after the wizard's own handler, which was subscribed first.
+				rig.AutoActivation.KeyReceived += k => received.Set();
+				receiver.Deliver("AUTO-KEY");
+				Assert.True(received.Wait(TimeSpan.FromSeconds(10)));
+			}
+			var enterKey = container.EnterKeyViewModel;
+			Assert.True(enterKey.IsVisible);
+			Assert.Equal("AUTO-KEY", enterKey.Key);
+			Assert.True(enterKey.IsEnterKeyFieldDisabled);
+			Assert.True(enterKey.KeyValidationResult.CanAcceptKey);
+
+			enterKey.EnterKeyCommand.Execute(null);
+			Assert.Equal(new[] { "AUTO-KEY" }, rig.Pack.Activated);
+			Assert.Equal(1, rig.Dialog.Shown);
+			Assert.Equal(1, completed);
+			Assert.Equal(1, rig.Analytics.Count<KeyActivationSuccessWindowClickEvent>());
+			Assert.Equal(0, rig.Analytics.Count<InsertKeyWindowWithKeyEvent>());
+		}
+
+		[Fact]
+		public void NoKeyReceived_FallsBackToKeyEntry() {
+			var receiver = new WKeyReceiver();
+			var rig = new MegaRig(receiver);
+			var wizard = rig.Create();
+			wizard.Start();
+			var container = rig.Navigator.Container;
+			container.OfferViewModel.AlreadyHaveKeyCommand.Execute(null);
+
+			rig.Notifier.Raise(Guid.NewGuid().ToString());
+			Assert.True(container.WaitingKeyViewModel.IsVisible);
+
+			using (var failed = new ManualResetEventSlim()) {
+				rig.AutoActivation.KeyReceiveFailed += failed.Set;
+				receiver.Deliver(null);
+				Assert.True(failed.Wait(TimeSpan.FromSeconds(10)));
+			}
+			Assert.Equal(MegaPackEverywhereSellingState.EnterKey, wizard.State);
+			Assert.True(container.EnterKeyViewModel.IsVisible);
+		}
+
+		[Fact]
+		public void DiscountButtonWith2026Offers_StartsAtCardPaymentOfDiscountOffer() {
+			Dravoto20XXOffers.Is2026OffersEnabled = true;
+			try {
+				var rig = new MegaRig();
+				var wizard = rig.Create(MegaPackPurchaseFormSource.FullBlockMainMenuDiscountButton);
+				wizard.Start();
+
+				var paid = Assert.Single(rig.Card.Paid);
+				Assert.Equal(Products.MegaPackEverywhereSaleDravoto2025, paid.Offer.Product);
+				Assert.Equal(19.99m, paid.Offer.TotalPrice);
+				Assert.Equal(MegaPackPurchaseFormSource.FullBlockMainMenuDiscountButton, paid.Source);
+				Assert.True(rig.Navigator.Container.EnterKeyViewModel.IsVisible);
+			} finally {
+				Dravoto20XXOffers.Is2026OffersEnabled = false;
+			}
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using Monetization.Payments;
+using Monetization.Services;
+using Xunit;
+
+namespace Monetization.Tests.ServiceTests {
+	public class OfferCurrencyProviderTests {
+		[Theory]
+		[InlineData("DE", Currency.Euro)]
+		[InlineData("fr", Currency.Euro)]
+		[InlineData("Ch", Currency.Euro)]
+		[InlineData("US", Currency.Usd)]
+		[InlineData(null, Currency.Usd)]
+		public void EuroCountriesIgnoringCase_OthersUsd(string country, Currency expected) {
+			Assert.Equal(expected, new OfferCurrencyProvider(country).GetCurrency());
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Globalization;
+using Common;
+using Common.DravotoDialogs;
+using Common.Tools;
+using Common.Tools.HashCalculators;
+using Monetization.Model;
+using Monetization.Services.ReactivateKey;
+using Xunit;
+
+namespace Monetization.Tests.ServiceTests {
+	public class ReactivateKeyServiceTests {
+		private readonly Dialogs _dialogs = new Dialogs();
+
+		private ReactivateKeyService Service(IReactivateKeyApi api) =>
+			new ReactivateKeyService(_dialogs, api, new SoftwareHashCalculator(), new ReactivateKeyTextProvider(), new Sink());
+
+		[Fact]
+		public void LicenceServerRefusal_ReturnsFalseAndShowsNoDialog() {
+			var service = Service(new ReactivateKeyApi(new WebClient(), new Env()));
+
+			Assert.False(service.TryReactivateKey("AAAA-BBBB"));
+			Assert.Empty(_dialogs.Shown);
+		}
+
+		[Fact]
+		public void RefusalWithDaysLeft_ShowsWarningWithNextDate() {
+			var api = new ReactivateApi { Response = new ReactivateResponse { IsSuccess = false, DaysBeforeNextActivation = 5 } };
+
+			Assert.False(Service(api).TryReactivateKey("AAAA-BBBB"));
+
+			var dialog = Assert.Single(_dialogs.Shown);
+			Assert.Equal("AAAA-BBBB", api.Key);
+			Assert.Equal((DravotoCommon.ReactivateFailedTitle, DravotoDialogIcon.Warning), (dialog.Title, dialog.Icon));
+			Assert.Contains(DateTime.Today.AddDays(5).ToString("d", CultureInfo.CurrentUICulture), dialog.Text);
+		}
+
+		[Fact]
+		public void Success_ReturnsTrueAndShowsSuccessDialog() {
+			var api = new ReactivateApi { Response = new ReactivateResponse { IsSuccess = true } };
+
+			Assert.True(Service(api).TryReactivateKey("AAAA-BBBB"));
+
+			var dialog = Assert.Single(_dialogs.Shown);
+			Assert.Equal((DravotoCommon.ReactivateSuccessTitle, DravotoCommon.ReactivateSuccessText, DravotoDialogIcon.Success), dialog);
+		}
+	}
+}

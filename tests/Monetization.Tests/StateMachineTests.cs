@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using Common;
+using Monetization.Packs;
+using Monetization.Packs.Mega;
+using Xunit;
+using MegaState = Monetization.Packs.Mega.MegaPackEverywhereSellingState;
+using MegaTrigger = Monetization.Packs.Mega.MegaPackEverywhereStateMachineTrigger;
+using InfTrigger = Monetization.Packs.InfinitePackStateMachineTrigger;
+
+namespace Monetization.Tests.WizardTests {
+	public class StateMachineTests {
+		private static MegaPackEverywhereStateMachine Mega() {
+			return new MegaPackEverywhereStateMachine(new WExecutor(), MegaState.Initial, new ApplicationSettings());
+		}
+
+		[Fact]
+		public void MegaMachine_RefusesTriggersTheStateDoesNotPermit() {
+			var machine = Mega();
+			Assert.Throws<InvalidOperationException>(() => machine.Fire(MegaTrigger.UrlOpened));
+			Assert.Equal(MegaState.Initial, machine.CurrentState);
+
+			machine.Fire(MegaTrigger.OfferShow);
+			Assert.Throws<InvalidOperationException>(() => machine.Fire(MegaTrigger.KeyRetrievedSuccessfully));
+			Assert.Throws<InvalidOperationException>(() => machine.Fire(MegaTrigger.EnterKeyAccept, "KEY"));
+			Assert.Equal(MegaState.Offer, machine.CurrentState);
+		}
+
+		[Fact]
+		public void InfiniteMachine_RefusesTriggersTheStateDoesNotPermit() {
+			var machine = new InfinitePackStateMachine(new WExecutor());
+			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.UrlOpened));
+
+			machine.Fire(InfTrigger.BarrierShow);
+			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.OfferPayPalButtonClicked, WOffers.All[0]));
+			machine.Fire(InfTrigger.OfferShow);
+			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.EnterKeyAccept, "KEY"));
+			Assert.Equal(InfinitePackSellingState.Offer, machine.CurrentState);
+		}
+
+		[Fact]
+		public void MegaClose_RaisesEnterKeyTypingCloseBeforeCompleted_OnlyAfterTyping() {
+			var log = new List<string>();
+			var typed = Mega();
+			var untyped = Mega();
+			foreach (var machine in new[] { typed, untyped }) {
+				machine.EnterKeyTypingClose += (s, e) => log.Add("typing-close");
+				machine.Completed += () => log.Add("completed");
+				machine.Fire(MegaTrigger.OfferShow);
+				machine.Fire(MegaTrigger.OfferAlreadyHaveKeyClicked);
+			}
+
+			typed.Fire(MegaTrigger.EnterKeyTyping, "K");
+			typed.Fire(MegaTrigger.EnterKeyTyping, "KE");
+			typed.Fire(MegaTrigger.CloseClicked);
+			Assert.Equal(new[] { "typing-close", "completed" }, log);
+
+			log.Clear();
+			untyped.Fire(MegaTrigger.CloseClicked);
+			Assert.Equal(new[] { "completed" }, log);
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using System.Globalization;
+using Monetization.Model.FVC;
+using Monetization.Payments;
+using Monetization.Services;
+using Monetization.Services.SuperSale;
+using Monetization.Services.TextProviders.PackForms;
+using Monetization.Services.TextProviders.PackInstalled;
+using Xunit;
+
+namespace Monetization.Tests.ServiceTests {
+	public class SuperSalePackUiServiceTests {
+		[Fact]
+		public void OfferThenKeyEntryThenValidationThenInstalledKey() {
+			var offer = new Offer(29.99m, Products.MegaPackEverywhere, PackType.MegaPack, OfferType.OneTimeLifetime, Currency.Euro);
+			var factory = new SuperSalePackViewModelsFactory(Keys.Texts(), new PremiumPackFormsTextProvider(), offer,
+				new OfferCurrencyProvider("DE"), new SuperSalePacksSetModel(), CultureInfo.InvariantCulture, false);
+			var navigator = new Navigator();
+			var handler = new Handler();
+			var service = new FvdSuperSalePackUiService(factory, navigator,
+				new NotifyDialogShowerFactory().CreateNotifyDialogShower(new SuperSalePackInstalledTextProvider()));
+			service.InitializeViewModels(handler, handler);
+			var window = service.ContainerViewModel;
+
+			service.ShowOffer();
+			Assert.Same(window, Assert.Single(navigator.Shown));
+			Assert.True(window.OfferViewModel.IsVisible);
+			window.OfferViewModel.PayWithCardCommand.Execute(null);
+			window.OfferViewModel.AlreadyHaveKeyCommand.Execute(null);
+
+			service.ShowEnterKey();
+			var enterKey = window.EnterKeyViewModel;
+			Assert.True(enterKey.IsVisible);
+			Assert.False(window.OfferViewModel.IsVisible);
+			enterKey.Key = "AB CD";
+			service.ApplyKeyValidationResult(Keys.Result("ABCD"));
+			Assert.Equal("thanks for Sale Pack", enterKey.Text);
+			Assert.True(enterKey.IsCheckmarkVisible);
+			enterKey.EnterKeyCommand.Execute(null);
+			Assert.Equal(new[] { "Card:29.99", "AlreadyHaveKey", "KeyChanged:ABCD", "Accept:ABCD" }, handler.Calls);
+
+			service.ShowEnterKeyInstalled("INST-KEY");
+			var installed = window.EnterKeyViewModel;
+			Assert.NotSame(enterKey, installed);
+			Assert.Equal("INST-KEY", installed.Key);
+			Assert.True(installed.IsVisible && installed.IsEnterKeyFieldDisabled && installed.IsCheckmarkVisible);
+			Assert.Equal("thanks for Sale Pack", installed.Text);
+			Assert.Single(navigator.Shown);
+		}
+	}
+}
