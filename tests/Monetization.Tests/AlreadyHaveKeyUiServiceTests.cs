@@ -1,30 +1,30 @@
 using Monetization.Services;
 using Xunit;
 
-namespace Monetization.Tests.ServiceTests {
+namespace Monetization.Tests {
 	public class AlreadyHaveKeyUiServiceTests {
-		private readonly Navigator _navigator = new Navigator();
-		private readonly Handler _handler = new Handler();
+		private readonly RecordingNavigator _navigator = new RecordingNavigator();
+		private readonly RecordingHandlers _handler = new RecordingHandlers();
 
 		private AlreadyHaveKeyUiService Show() {
 			var service = new AlreadyHaveKeyUiService(_navigator);
-			service.InitializeViewModel(Keys.Texts(), _handler);
+			service.InitializeViewModel(Make.SalePackKeyTexts(), _handler);
 			service.ShowEnterKey();
 			return service;
 		}
 
 		[Theory]
-		[InlineData(true, false, false, false, false, "thanks for Sale Pack", true, false)]
-		[InlineData(false, false, false, false, false, "unsuccessful", false, true)]
-		[InlineData(true, true, false, false, false, "illegal", false, true)]
-		[InlineData(true, false, true, false, false, "other pc", false, true)]
-		[InlineData(true, false, false, true, false, "this pc", false, true)]
-		[InlineData(true, true, false, false, true, "expired", false, true)]
-		public void ValidationResult_SetsTextAndIcon(bool valid, bool blackListed, bool otherPc, bool thisPc, bool expired, string text, bool checkmark, bool cross) {
+		[InlineData("v", "thanks for Sale Pack", true, false)]
+		[InlineData("", "unsuccessful", false, true)]
+		[InlineData("vb", "illegal", false, true)]
+		[InlineData("vo", "other pc", false, true)]
+		[InlineData("vt", "this pc", false, true)]
+		[InlineData("vbe", "expired", false, true)]
+		public void ValidationResult_SetsTextAndIcon(string flags, string text, bool checkmark, bool cross) {
 			var service = Show();
 			service.AlreadyHaveKeyViewModel.Key = "ABCD";
 
-			service.ApplyKeyValidationResult(Keys.Result("ABCD", valid, blackListed, otherPc, thisPc, expired));
+			service.ApplyKeyValidationResult(Make.Result(flags, "ABCD"));
 
 			var window = service.AlreadyHaveKeyViewModel;
 			Assert.Equal((text, checkmark, cross, checkmark), (window.Text, window.IsCheckmarkVisible, window.IsCrossVisible, window.AcceptCommand.CanExecute(null)));
@@ -37,7 +37,7 @@ namespace Monetization.Tests.ServiceTests {
 			Assert.Same(window, Assert.Single(_navigator.Shown));
 
 			window.Key = "AB CD";
-			service.ApplyKeyValidationResult(Keys.Result("ABCD"));
+			service.ApplyKeyValidationResult(Make.Result("v", "ABCD"));
 			window.AcceptCommand.Execute(null);
 			window.CloseCommand.Execute(null);
 			window.CloseCommand.Execute(null);

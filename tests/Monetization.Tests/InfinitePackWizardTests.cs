@@ -11,22 +11,22 @@ using Monetization.ViewModels;
 using Monetization.Wizards;
 using Xunit;
 
-namespace Monetization.Tests.WizardTests {
+namespace Monetization.Tests {
 	public class InfinitePackWizardTests {
-		private readonly WPack _pack = new WPack();
-		private readonly WNavigator _navigator = new WNavigator();
-		private readonly WLicenseChecker _checker = new WLicenseChecker().Valid("INF-KEY");
-		private readonly WDialog _dialog = new WDialog();
-		private readonly WAnalytics _analytics = new WAnalytics();
-		private readonly WPayment _payPal = new WPayment(), _card = new WPayment();
+		private readonly MemoryPack _pack = new MemoryPack();
+		private readonly RecordingNavigator _navigator = new RecordingNavigator();
+		private readonly RecordingLicenseChecker _checker = new RecordingLicenseChecker().Valid("INF-KEY");
+		private readonly CountingDialogShower _dialog = new CountingDialogShower();
+		private readonly RecordingAnalytics _analytics = new RecordingAnalytics();
+		private readonly RecordingPaymentSystem _payPal = new RecordingPaymentSystem(), _card = new RecordingPaymentSystem();
 		private readonly InfinitePackSellingWizard _wizard;
 		private int _completed;
 
 		public InfinitePackWizardTests() {
 			var viewModels = new PackViewModelsFactory(new KeyValidationTextProvider("Thanks"), new InfinitePackFormsTextProvider(),
-				new MegaPackEverywhereOfferDesignProvider(), DiscountOfferViewModelFactory.GetStub(), WOffers.All, _analytics,
-				new OfferFeatureProvider(new WSurveyDetector()), new WTunnelMap(), false);
-			_wizard = new InfinitePackSellingWizard(_pack, _checker, new InfinitePackStateMachine(new WExecutor()),
+				new MegaPackEverywhereOfferDesignProvider(), DiscountOfferViewModelFactory.GetStub(), FixedPackOffers.All, _analytics,
+				new OfferFeatureProvider(new NoSurveyDetector()), new CheckoutTunnelMap(), false);
+			_wizard = new InfinitePackSellingWizard(_pack, _checker, new InfinitePackStateMachine(new SynchronousExecutor()),
 				new PackSaleUiService(viewModels, _navigator, _dialog), null, _payPal, _card, _analytics);
 			_wizard.Completed += () => _completed++;
 		}
@@ -34,7 +34,7 @@ namespace Monetization.Tests.WizardTests {
 		[Fact]
 		public void BarrierThenPayPalThenTypedKey_ActivatesPackAndCompletes() {
 			_wizard.Start();
-			var barrier = Assert.IsType<AudioDurationConstraintPopupViewModel>(Assert.Single(_navigator.Navigated));
+			var barrier = Assert.IsType<AudioDurationConstraintPopupViewModel>(Assert.Single(_navigator.Shown));
 			Assert.Equal(1, _analytics.Count<InfinitePackShowBarrierEvent>());
 
 			barrier.GetPackCommand.Execute(null);
@@ -44,7 +44,7 @@ namespace Monetization.Tests.WizardTests {
 
 			container.OfferViewModel.PayPalCommand.Execute(null);
 			var paid = Assert.Single(_payPal.Paid);
-			Assert.Same(WOffers.All[0], paid.Offer);
+			Assert.Same(FixedPackOffers.All[0], paid.Offer);
 			Assert.Empty(_card.Paid);
 			var enterKey = container.EnterKeyViewModel;
 			Assert.True(enterKey.IsVisible);
@@ -64,7 +64,7 @@ namespace Monetization.Tests.WizardTests {
 		public void StartWithoutBarrier_OpensOfferDirectly() {
 			_wizard.StartWithoutBarrier();
 
-			var container = Assert.IsAssignableFrom<IPackStateViewModel>(Assert.Single(_navigator.Navigated));
+			var container = Assert.IsAssignableFrom<IPackStateViewModel>(Assert.Single(_navigator.Shown));
 			Assert.True(container.OfferViewModel.IsVisible);
 			Assert.Equal(0, _analytics.Count<InfinitePackShowBarrierEvent>());
 		}

@@ -6,13 +6,13 @@ using Monetization.Services;
 using Monetization.Services.KeyAutoActivation;
 using Xunit;
 
-namespace Monetization.Tests.ServiceTests {
+namespace Monetization.Tests {
 	public class KeyAutoActivationTests {
 		[Fact]
 		public void Receiver_RetriesRefusalsUntilKey() {
 			var server = new KeyServer { Refusals = 1, Answer = "AAAA-BBBB" };
 
-			var key = new LicenseKeyReceiver(new Env(), new HttpFactory(server)).WaitForLicenseKey("p1", TimeSpan.FromSeconds(5)).Result;
+			var key = new LicenseKeyReceiver(new FixedEnvironment(), new HandlerHttpClientFactory(server)).WaitForLicenseKey("p1", TimeSpan.FromSeconds(5)).Result;
 
 			Assert.Equal("AAAA-BBBB", key);
 			Assert.Equal(2, server.Requests.Count);
@@ -23,14 +23,14 @@ namespace Monetization.Tests.ServiceTests {
 		public void Receiver_AlwaysRefused_NullAfterTheWait() {
 			var server = new KeyServer();
 
-			Assert.Null(new LicenseKeyReceiver(new Env(), new HttpFactory(server)).WaitForLicenseKey("p1", TimeSpan.FromMilliseconds(1)).Result);
+			Assert.Null(new LicenseKeyReceiver(new FixedEnvironment(), new HandlerHttpClientFactory(server)).WaitForLicenseKey("p1", TimeSpan.FromMilliseconds(1)).Result);
 			Assert.Single(server.Requests);
 		}
 
 		[Fact]
 		public void AutoActivation_OneWaitAtATime_KeyReceivedOnce() {
 			var server = new KeyServer { Refusals = 0, Answer = "AAAA-BBBB" };
-			var service = new AutoActivationService(new LicenseKeyReceiver(new Env(), new HttpFactory(server)));
+			var service = new AutoActivationService(new LicenseKeyReceiver(new FixedEnvironment(), new HandlerHttpClientFactory(server)));
 			var id = Guid.NewGuid();
 			var outcomes = Outcomes(service);
 
@@ -52,11 +52,15 @@ namespace Monetization.Tests.ServiceTests {
 		[InlineData("empty key")]
 		public void AutoActivation_FailureStopOrTimeout_OneFailure(string fault) {
 			var server = new KeyServer { Throw = fault == "error", Refusals = fault == "empty key" ? 0 : int.MaxValue };
-			var service = new AutoActivationService(new LicenseKeyReceiver(new Env(), new HttpFactory(server)));
+			var service = new AutoActivationService(new LicenseKeyReceiver(new FixedEnvironment(), new HandlerHttpClientFactory(server)));
 			var outcomes = Outcomes(service);
 
 			service.StartTryingToReceiveKey(Guid.NewGuid());
-			if (fault == "stop") service.StopTryingToReceiveKey();
+			if (fault == "stop") {
+				// Stopped once the wait is under way (its first request made), not before it has begun.
+				Assert.True(SpinWait.SpinUntil(() => server.Requests.Count > 0, 10000));
+				service.StopTryingToReceiveKey();
+			}
 			if (fault == "timeout") service.StopTryingToReceiveKeyAfter(TimeSpan.FromMilliseconds(100));
 
 			Assert.True(SpinWait.SpinUntil(() => outcomes.Count > 0, 10000));

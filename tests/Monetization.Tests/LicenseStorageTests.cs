@@ -1,7 +1,7 @@
 using Monetization.Services;
 using Xunit;
 
-namespace Monetization.Tests.ServiceTests {
+namespace Monetization.Tests {
 	public class LicenseStorageTests {
 		[Fact]
 		public void SaveReadDelete_KeepsTheKeyProtected() {

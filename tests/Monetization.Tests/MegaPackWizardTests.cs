@@ -8,11 +8,11 @@ using Monetization.ViewModels;
 using SplitTesting.Tests;
 using Xunit;
 
-namespace Monetization.Tests.WizardTests {
+namespace Monetization.Tests {
 	public class MegaPackWizardTests {
 		[Fact]
 		public void CardPurchaseThenTypedKey_ActivatesPackShowsSuccessAndCompletes() {
-			var rig = new MegaRig();
+			var rig = new MegaPackWizardRig();
 			rig.Checker.Valid("KEY-1");
 			var wizard = rig.Create();
 			var completed = 0;
@@ -25,7 +25,7 @@ namespace Monetization.Tests.WizardTests {
 			container.OfferViewModel.SelectedOfferType = OfferType.UnlimitedOneMonth;
 			container.OfferViewModel.PayWithCardCommand.Execute(null);
 			var paid = Assert.Single(rig.Card.Paid);
-			Assert.Same(WOffers.All[1], paid.Offer);
+			Assert.Same(FixedPackOffers.All[1], paid.Offer);
 			Assert.Empty(rig.PayPal.Paid);
 			var enterKey = container.EnterKeyViewModel;
 			Assert.True(enterKey.IsVisible);
@@ -51,7 +51,7 @@ namespace Monetization.Tests.WizardTests {
 
 		[Fact]
 		public void ClosingOffer_ShowsSurveyOnceThenDiscountThenCompletes() {
-			var rig = new MegaRig();
+			var rig = new MegaPackWizardRig();
 			var wizard = rig.Create();
 			var completed = 0;
 			wizard.Completed += () => completed++;
@@ -73,7 +73,7 @@ namespace Monetization.Tests.WizardTests {
 
 		[Fact]
 		public void ShownSurveyIsSkipped_AndFalseConditionSkipsDiscountOffer() {
-			var rig = new MegaRig();
+			var rig = new MegaPackWizardRig();
 			rig.Settings.IsSurveyAlreadyShown = true;
 			var second = rig.Create();
 			second.Start();
@@ -94,8 +94,8 @@ namespace Monetization.Tests.WizardTests {
 
 		[Fact]
 		public void PurchaseNotification_ShowsReceivedKeyAndAcceptingItActivatesPack() {
-			var receiver = new WKeyReceiver();
-			var rig = new MegaRig(receiver);
+			var receiver = new ManualKeyReceiver();
+			var rig = new MegaPackWizardRig(receiver);
 			rig.Checker.Valid("AUTO-KEY");
 			var wizard = rig.Create();
 			var completed = 0;
@@ -130,8 +130,8 @@ namespace Monetization.Tests.WizardTests {
 
 		[Fact]
 		public void NoKeyReceived_FallsBackToKeyEntry() {
-			var receiver = new WKeyReceiver();
-			var rig = new MegaRig(receiver);
+			var receiver = new ManualKeyReceiver();
+			var rig = new MegaPackWizardRig(receiver);
 			var wizard = rig.Create();
 			wizard.Start();
 			var container = rig.Navigator.Container;
@@ -153,7 +153,7 @@ namespace Monetization.Tests.WizardTests {
 		public void DiscountButtonWith2026Offers_StartsAtCardPaymentOfDiscountOffer() {
 			Dravoto20XXOffers.Is2026OffersEnabled = true;
 			try {
-				var rig = new MegaRig();
+				var rig = new MegaPackWizardRig();
 				var wizard = rig.Create(MegaPackPurchaseFormSource.FullBlockMainMenuDiscountButton);
 				wizard.Start();
 

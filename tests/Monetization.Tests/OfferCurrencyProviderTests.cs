@@ -2,7 +2,7 @@ using Monetization.Payments;
 using Monetization.Services;
 using Xunit;
 
-namespace Monetization.Tests.ServiceTests {
+namespace Monetization.Tests {
 	public class OfferCurrencyProviderTests {
 		[Theory]
 		[InlineData("DE", Currency.Euro)]

@@ -3,34 +3,34 @@ using Monetization.Packs;
 using Monetization.Services;
 using Xunit;
 
-namespace Monetization.Tests.ServiceTests {
+namespace Monetization.Tests {
 	public class PackServicesTests {
 		[Fact]
 		public void Registry_KeepsOnePackPerType() {
 			var registry = new PackRegistry();
-			var pack = new Pack();
+			var pack = new MemoryPack();
 			var other = new OtherPack();
 
 			registry.AddPack(pack);
 			registry.AddPack<IPack>(other);
 
-			Assert.Same(pack, registry.GetPack<Pack>());
+			Assert.Same(pack, registry.GetPack<MemoryPack>());
 			Assert.Same(other, registry.GetPack<IPack>());
 			Assert.Equal(new IPack[] { pack, other }, registry.GetAll());
-			Assert.Throws<ArgumentException>(() => registry.AddPack(new Pack()));
+			Assert.Throws<ArgumentException>(() => registry.AddPack(new MemoryPack()));
 		}
 
 		[Fact]
 		public void KeySetter_ActivatesOnlyItsPackOnce() {
-			var pack = new Pack();
-			var other = new Pack();
+			var pack = new MemoryPack();
+			var other = new MemoryPack();
 			var setter = new PackLicenseKeySetter(pack);
 
 			setter.SetLicenseKey("KEY-1");
 			setter.SetLicenseKey("KEY-2");
 
-			Assert.Equal("KEY-1", pack.ActivatedWith);
-			Assert.Null(other.ActivatedWith);
+			Assert.Equal("KEY-1", pack.InstalledKey);
+			Assert.Null(other.InstalledKey);
 		}
 
 		private class Informer : MegaPackLicenseInformer {
@@ -40,7 +40,7 @@ namespace Monetization.Tests.ServiceTests {
 
 		[Fact]
 		public void MegaPackInformer_FollowsPackInstallation() {
-			var pack = new Pack();
+			var pack = new MemoryPack();
 			var informer = new Informer(pack);
 			object sender = null;
 			informer.LicenseUpdated += (s, e) => sender = s;

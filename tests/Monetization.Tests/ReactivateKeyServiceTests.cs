@@ -8,16 +8,16 @@ using Monetization.Model;
 using Monetization.Services.ReactivateKey;
 using Xunit;
 
-namespace Monetization.Tests.ServiceTests {
+namespace Monetization.Tests {
 	public class ReactivateKeyServiceTests {
-		private readonly Dialogs _dialogs = new Dialogs();
+		private readonly RecordingDravotoDialogShower _dialogs = new RecordingDravotoDialogShower();
 
 		private ReactivateKeyService Service(IReactivateKeyApi api) =>
-			new ReactivateKeyService(_dialogs, api, new SoftwareHashCalculator(), new ReactivateKeyTextProvider(), new Sink());
+			new ReactivateKeyService(_dialogs, api, new SoftwareHashCalculator(), new ReactivateKeyTextProvider(), new RecordingAnalytics());
 
 		[Fact]
 		public void LicenceServerRefusal_ReturnsFalseAndShowsNoDialog() {
-			var service = Service(new ReactivateKeyApi(new WebClient(), new Env()));
+			var service = Service(new ReactivateKeyApi(new WebClient(), new FixedEnvironment()));
 
 			Assert.False(service.TryReactivateKey("AAAA-BBBB"));
 			Assert.Empty(_dialogs.Shown);
@@ -25,7 +25,7 @@ namespace Monetization.Tests.ServiceTests {
 
 		[Fact]
 		public void RefusalWithDaysLeft_ShowsWarningWithNextDate() {
-			var api = new ReactivateApi { Response = new ReactivateResponse { IsSuccess = false, DaysBeforeNextActivation = 5 } };
+			var api = new RecordingReactivateApi { Response = new ReactivateResponse { IsSuccess = false, DaysBeforeNextActivation = 5 } };
 
 			Assert.False(Service(api).TryReactivateKey("AAAA-BBBB"));
 
@@ -37,7 +37,7 @@ namespace Monetization.Tests.ServiceTests {
 
 		[Fact]
 		public void Success_ReturnsTrueAndShowsSuccessDialog() {
-			var api = new ReactivateApi { Response = new ReactivateResponse { IsSuccess = true } };
+			var api = new RecordingReactivateApi { Response = new ReactivateResponse { IsSuccess = true } };
 
 			Assert.True(Service(api).TryReactivateKey("AAAA-BBBB"));
 

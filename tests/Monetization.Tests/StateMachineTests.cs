@@ -8,10 +8,10 @@ using MegaState = Monetization.Packs.Mega.MegaPackEverywhereSellingState;
 using MegaTrigger = Monetization.Packs.Mega.MegaPackEverywhereStateMachineTrigger;
 using InfTrigger = Monetization.Packs.InfinitePackStateMachineTrigger;
 
-namespace Monetization.Tests.WizardTests {
+namespace Monetization.Tests {
 	public class StateMachineTests {
 		private static MegaPackEverywhereStateMachine Mega() {
-			return new MegaPackEverywhereStateMachine(new WExecutor(), MegaState.Initial, new ApplicationSettings());
+			return new MegaPackEverywhereStateMachine(new SynchronousExecutor(), MegaState.Initial, new ApplicationSettings());
 		}
 
 		[Fact]
@@ -28,11 +28,11 @@ namespace Monetization.Tests.WizardTests {
 
 		[Fact]
 		public void InfiniteMachine_RefusesTriggersTheStateDoesNotPermit() {
-			var machine = new InfinitePackStateMachine(new WExecutor());
+			var machine = new InfinitePackStateMachine(new SynchronousExecutor());
 			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.UrlOpened));
 
 			machine.Fire(InfTrigger.BarrierShow);
-			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.OfferPayPalButtonClicked, WOffers.All[0]));
+			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.OfferPayPalButtonClicked, FixedPackOffers.All[0]));
 			machine.Fire(InfTrigger.OfferShow);
 			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.EnterKeyAccept, "KEY"));
 			Assert.Equal(InfinitePackSellingState.Offer, machine.CurrentState);

@@ -7,15 +7,15 @@ using Monetization.Services.TextProviders.PackForms;
 using Monetization.Services.TextProviders.PackInstalled;
 using Xunit;
 
-namespace Monetization.Tests.ServiceTests {
+namespace Monetization.Tests {
 	public class SuperSalePackUiServiceTests {
 		[Fact]
 		public void OfferThenKeyEntryThenValidationThenInstalledKey() {
 			var offer = new Offer(29.99m, Products.MegaPackEverywhere, PackType.MegaPack, OfferType.OneTimeLifetime, Currency.Euro);
-			var factory = new SuperSalePackViewModelsFactory(Keys.Texts(), new PremiumPackFormsTextProvider(), offer,
+			var factory = new SuperSalePackViewModelsFactory(Make.SalePackKeyTexts(), new PremiumPackFormsTextProvider(), offer,
 				new OfferCurrencyProvider("DE"), new SuperSalePacksSetModel(), CultureInfo.InvariantCulture, false);
-			var navigator = new Navigator();
-			var handler = new Handler();
+			var navigator = new RecordingNavigator();
+			var handler = new RecordingHandlers();
 			var service = new FvdSuperSalePackUiService(factory, navigator,
 				new NotifyDialogShowerFactory().CreateNotifyDialogShower(new SuperSalePackInstalledTextProvider()));
 			service.InitializeViewModels(handler, handler);
@@ -32,11 +32,11 @@ namespace Monetization.Tests.ServiceTests {
 			Assert.True(enterKey.IsVisible);
 			Assert.False(window.OfferViewModel.IsVisible);
 			enterKey.Key = "AB CD";
-			service.ApplyKeyValidationResult(Keys.Result("ABCD"));
+			service.ApplyKeyValidationResult(Make.Result("v", "ABCD"));
 			Assert.Equal("thanks for Sale Pack", enterKey.Text);
 			Assert.True(enterKey.IsCheckmarkVisible);
 			enterKey.EnterKeyCommand.Execute(null);
-			Assert.Equal(new[] { "Card:29.99", "AlreadyHaveKey", "KeyChanged:ABCD", "Accept:ABCD" }, handler.Calls);
+			Assert.Equal(new[] { "Card:OneTimeLifetime", "AlreadyHaveKey", "KeyChanged:ABCD", "Accept:ABCD" }, handler.Calls);
 
 			service.ShowEnterKeyInstalled("INST-KEY");
 			var installed = window.EnterKeyViewModel;

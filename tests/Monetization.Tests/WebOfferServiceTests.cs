@@ -7,7 +7,7 @@ using Monetization.Services.WebOffer;
 using Newtonsoft.Json;
 using Xunit;
 
-namespace Monetization.Tests.ServiceTests {
+namespace Monetization.Tests {
 	public class WebOfferServiceTests {
 		[Theory]
 		[InlineData(ApplicationEnvironment.Staging, "http://staging-direct.localhost/prices/megapack", "true")]
@@ -17,12 +17,12 @@ namespace Monetization.Tests.ServiceTests {
 				UserID = Guid.NewGuid(), SessionId = Guid.NewGuid(), CurrentApplicationShortName = "FVC",
 				CurrentApplication = ApplicationName.Fvc, TargetedVersion = "3.1", Culture = "de-DE"
 			};
-			var data = new WebOfferDataProvider(5123, settings, new GeoIpData { Country = "DE", City = "Bonn" }, new PaymentParams(),
-				new DateTime(2024, 3, 9, 12, 0, 0, DateTimeKind.Utc), new Sink());
-			var opener = new UrlOpener();
-			var generator = new WebOfferLinkGenerator(new WebOfferUriProvider(new Env { Value = environment }), data);
+			var data = new WebOfferDataProvider(5123, settings, new GeoIpData { Country = "DE", City = "Bonn" }, new FixedPaymentParameters(),
+				new DateTime(2024, 3, 9, 12, 0, 0, DateTimeKind.Utc), new RecordingAnalytics());
+			var opener = new RecordingUrlOpener();
+			var generator = new WebOfferLinkGenerator(new WebOfferUriProvider(new FixedEnvironment { Value = environment }), data);
 
-			new WebOfferService(new InlineExecutor(), opener, generator).ShowOffer();
+			new WebOfferService(new SynchronousExecutor(), opener, generator).ShowOffer();
 
 			var uri = Assert.Single(opener.Opened);
 			Assert.Equal(page, uri.GetLeftPart(UriPartial.Path));
