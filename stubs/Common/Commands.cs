@@ -19,7 +19,9 @@ namespace Common.Commands {
 		}
 
 		public void Execute(object parameter) {
-			_execute();
+			if (CanExecute(parameter)) {
+				_execute();
+			}
 		}
 
 		public void RaiseCanExecuteChanged() {

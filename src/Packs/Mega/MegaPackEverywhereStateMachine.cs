@@ -113,7 +113,8 @@ namespace Monetization.Packs.Mega
                 .OnEntry(() => Raise(() => EnterReceivedKeyShow?.Invoke(this, EventArgs.Empty)))
                 .InternalTransition(Trigger.EnterKeyTyping, t => Raise(() => EnterKeyTyping?.Invoke(this, KeyArgs(t.Parameters))))
                 .InternalTransition(Trigger.EnterKeyAccept, t => Raise(() => EnterKeyAccept?.Invoke(this, KeyArgs(t.Parameters))))
-                .Permit(Trigger.SuccessDialogShow, State.SuccessDialog);
+                .Permit(Trigger.SuccessDialogShow, State.SuccessDialog)
+                .Permit(Trigger.EnterKeyGetKey, State.Offer);
             Machine.Configure(State.EnterKeyInstalled)
                 .OnEntry(t => Raise(() => EnterKeyInstalled?.Invoke(this, KeyArgs(t.Parameters))))
                 .Permit(Trigger.CloseClicked, State.Completed);
