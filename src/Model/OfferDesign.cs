@@ -6,7 +6,6 @@ namespace Monetization.Model
     public enum OfferDesign
     {
         Everywhere,
-        Dravoto2025,
         Dravoto2026,
         Dravoto2027
     }

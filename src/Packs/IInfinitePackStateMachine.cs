@@ -49,8 +49,6 @@ namespace Monetization.Packs
         event EventHandler<KeyChangedEventArgs> EnterKeyInstalled;
         event Action Completed;
 
-        InfinitePackSellingState CurrentState { get; }
-
         /// <summary>
         /// Throws InvalidOperationException when the current state does not permit the trigger.
         /// </summary>

@@ -35,7 +35,7 @@ namespace Monetization.ViewModels {
         /// The target must be one of the current panels; others throw ArgumentException.
         /// </summary>
         public void SwitchTo(IViewModelWithVisibility viewModel) {
-            if (viewModel == null || !ContentViewModels.Contains(viewModel)) {
+            if (!ContentViewModels.Contains(viewModel)) {
                 throw new ArgumentException("This view model does not contain view model to switch");
             }
 

@@ -14,26 +14,13 @@ namespace Common.DravotoDialogs {
 
 	public class DravotoDialogButtonTextProvider {
 		public DravotoDialogButtonTextProvider(string firstButtonText, string yes, string cancel, string no) {
-			FirstButtonText = firstButtonText;
-			Yes = yes;
-			Cancel = cancel;
-			No = no;
 		}
-
-		public string FirstButtonText { get; }
-		public string Yes { get; }
-		public string Cancel { get; }
-		public string No { get; }
 	}
 
 	public class DravotoDialogShower : IDravotoDialogShower {
-		public DravotoDialogShower() : this(null) { }
+		public DravotoDialogShower() { }
 
-		public DravotoDialogShower(DravotoDialogButtonTextProvider buttonTextProvider) {
-			ButtonTextProvider = buttonTextProvider;
-		}
-
-		public DravotoDialogButtonTextProvider ButtonTextProvider { get; }
+		public DravotoDialogShower(DravotoDialogButtonTextProvider buttonTextProvider) { }
 
 		public void Show(string title, string text, DravotoDialogIcon icon) {
 			Console.WriteLine("[" + icon + "] " + title + ": " + text);

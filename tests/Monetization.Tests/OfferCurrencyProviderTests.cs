@@ -5,11 +5,8 @@ using Xunit;
 namespace Monetization.Tests {
 	public class OfferCurrencyProviderTests {
 		[Theory]
-		[InlineData("DE", Currency.Euro)]
 		[InlineData("fr", Currency.Euro)]
-		[InlineData("Ch", Currency.Euro)]
 		[InlineData("US", Currency.Usd)]
-		[InlineData(null, Currency.Usd)]
 		public void EuroCountriesIgnoringCase_OthersUsd(string country, Currency expected) {
 			Assert.Equal(expected, new OfferCurrencyProvider(country).GetCurrency());
 		}

@@ -70,7 +70,7 @@ namespace Monetization.Tests
 		[InlineData(PackType.MegaPack, PaymentButtonCountsVariants.OneButton)]
 		public void ButtonCount_FollowsThePackOfTheFirstOffer(PackType pack, PaymentButtonCountsVariants expected)
 		{
-			var offers = new IOffer[] { new Offer(1m, Products.MegaPackEverywhere, pack, Year, Currency.Usd) };
+			var offers = new IOffer[] { new Offer(1m, Products.MegaPackEverywhere, pack, Year) };
 			Assert.Equal(expected, Make.OfferVm(offers).PaymentButtonCountsVariant);
 		}
 

@@ -7,12 +7,10 @@ namespace Monetization.Services.KeyAutoActivation
     /// </summary>
     public interface IAutoActivationService
     {
-        bool IsRunning { get; }
         string Key { get; }
         event Action<string> KeyReceived;
         event Action KeyReceiveFailed;
         void StartTryingToReceiveKey(Guid paramId);
-        void StopTryingToReceiveKey();
         void StopTryingToReceiveKeyAfter(TimeSpan time);
     }
 }

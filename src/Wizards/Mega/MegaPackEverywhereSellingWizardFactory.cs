@@ -133,8 +133,7 @@ namespace Monetization.Wizards.Mega {
 				discountPriceProvider.GetDiscountPrice(),
 				megaPackSale,
 				PackType.MegaPack,
-				Payments.OfferType.Everywhere,
-				currency
+				Payments.OfferType.Everywhere
 			);
 
 			// This header text is used only by the default discount text provider; the seasonal
