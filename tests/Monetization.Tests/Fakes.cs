@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
@@ -28,6 +27,7 @@ using Monetization.Services.ReactivateKey;
 using Monetization.Services.TextProviders;
 using Monetization.Services.TextProviders.PackFeatures;
 using Monetization.Services.TextProviders.PackForms;
+using Monetization.Services.WebOffer;
 using Monetization.ViewModels;
 using Monetization.Wizards.Mega;
 using SplitTesting;
@@ -173,26 +173,14 @@ namespace Monetization.Tests {
 		public HttpClient CreateClient() => new HttpClient(_handler, false);
 	}
 
-	/// <summary>The licence server: refuses (403) the first Refusals requests, then answers Answer; records each URI.</summary>
-	class KeyServer : HttpMessageHandler {
-		public int Refusals = int.MaxValue;
-		public string Answer = "";
-		public bool Throw;
+	/// <summary>The licence server stand-in, with each URI asked of it recorded.</summary>
+	class RecordingRefusals : DelegatingHandler {
 		public readonly List<Uri> Requests = new List<Uri>();
+		public RecordingRefusals() : base(new RefusingLicenseServerHandler()) { }
 		protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken token) {
 			lock (Requests) Requests.Add(request.RequestUri);
-			if (Throw) throw new HttpRequestException("down");
-			return Task.FromResult(Requests.Count <= Refusals ? new HttpResponseMessage(HttpStatusCode.Forbidden) : new HttpResponseMessage(HttpStatusCode.OK) { Content = new StringContent(Answer) });
+			return base.SendAsync(request, token);
 		}
-	}
-
-	/// <summary>A receiver whose key (null: none came) the test hands over, on a thread of its own.</summary>
-	class ManualKeyReceiver : ILicenseKeyReceiver {
-		private readonly TaskCompletionSource<string> _key = new TaskCompletionSource<string>(), _paramId = new TaskCompletionSource<string>();
-		/// <summary>The id the wait asked with; waits for the wait, which begins on a thread of its own.</summary>
-		public string ParamId => _paramId.Task.Wait(10000) ? _paramId.Task.Result : null;
-		public Task<string> WaitForLicenseKeyAsync(string paramId, CancellationToken cancellationToken) { _paramId.TrySetResult(paramId); return _key.Task; }
-		public void Deliver(string key) => new Thread(() => _key.SetResult(key)).Start();
 	}
 
 	class RecordingUrlOpener : IUrlOpener {
@@ -249,6 +237,17 @@ namespace Monetization.Tests {
 		public static KeyValidationResult Result(string flags, string key = "KEY-1") =>
 			new KeyValidationResult(flags.Contains('v'), flags.Contains('m'), key, flags.Contains('b'), flags.Contains('o'), flags.Contains('t'), flags.Contains('e'), flags.Contains('r'));
 
+		public static ApplicationSettings Settings() => new ApplicationSettings {
+			UserID = Guid.NewGuid(), SessionId = Guid.NewGuid(), CurrentApplicationShortName = "FVC",
+			CurrentApplication = ApplicationName.Fvc, TargetedVersion = "3.1", Culture = "de-DE"
+		};
+
+		/// <summary>The web price page as the program joins it, opened through opener.</summary>
+		public static WebOfferService WebOffer(IUrlOpener opener, ApplicationSettings settings, ApplicationEnvironment environment = ApplicationEnvironment.Staging) =>
+			new WebOfferService(new SynchronousExecutor(), opener, new WebOfferLinkGenerator(new WebOfferUriProvider(new FixedEnvironment { Value = environment }),
+				new WebOfferDataProvider(5123, settings, new GeoIpData { Country = "DE", City = "Bonn" }, new FixedPaymentParameters(),
+					new DateTime(2024, 3, 9, 12, 0, 0, DateTimeKind.Utc), new RecordingAnalytics())));
+
 		/// <summary>The Mega Pack sale screens as the library joins them, with or without a discount offer.</summary>
 		public static PackSaleUiService Ui(INavigator navigator, bool withDiscount = true) {
 			var forms = new MegaPackEverywhereTrialFormsTextProvider();
@@ -272,17 +271,18 @@ namespace Monetization.Tests {
 		public readonly SettableBusinessFeature Condition = new SettableBusinessFeature();
 		public readonly ManualNotifier Notifier = new ManualNotifier();
 		public readonly ApplicationSettings Settings = new ApplicationSettings();
+		public readonly RecordingRefusals Server = new RecordingRefusals();
 		public readonly AutoActivationService AutoActivation;
 		public readonly MegaPackEverywhereSellingWizardFactory Factory;
 
-		public MegaPackWizardRig(ILicenseKeyReceiver receiver = null) {
+		public MegaPackWizardRig(IWebOfferService webOffer = null) {
 			var senders = new SilentAnalyticsSenders();
 			var release = new FixedEnvironment { Value = ApplicationEnvironment.Release };
-			AutoActivation = new AutoActivationService(receiver ?? new LicenseKeyReceiver(release, new HandlerHttpClientFactory(new RefusingLicenseServerHandler())));
+			AutoActivation = new AutoActivationService(new LicenseKeyReceiver(release, new HandlerHttpClientFactory(Server)));
 			Factory = new MegaPackEverywhereSellingWizardFactory(Pack, Navigator, new FixedPrices(), new OfferCurrencyProvider("US"),
 				new KeyValidationTextProvider("Thanks"), Checker, Dialog, new SynchronousExecutor(), null, Analytics, PayPal, Card, new RecordingPaymentSystem(),
 				new ReactivateKeyServiceFactory().WithAnalytics(Analytics).WithEnvironment(release).Create(), Condition,
-				new FixedPackOffers(), senders, new IgnoredPaymentParameters(), senders, AutoActivation, Settings, null, Notifier, new CheckoutTunnelMap(), null,
+				new FixedPackOffers(), senders, new IgnoredPaymentParameters(), senders, AutoActivation, Settings, null, Notifier, new CheckoutTunnelMap(), webOffer,
 				new OfferFeatureProvider(new NoSurveyDetector()));
 		}
 

@@ -79,6 +79,11 @@ namespace Monetization.Tests {
 			Assert.Equal("OLD-KEY", enterKey.Key);
 			Assert.True(enterKey.IsEnterKeyFieldDisabled);
 			Assert.Equal("Thanks", enterKey.Text);
+
+			((EnterKeyViewModel)enterKey).AcceptCommand.Execute(null);
+			Assert.Equal(new object[] { _navigator.Container }, _navigator.Closed);
+			Assert.Empty(_pack.Activated);
+			Assert.Equal(0, _dialog.Shown);
 		}
 	}
 }

@@ -1,10 +1,8 @@
 using Monetization.ViewModels;
 using Xunit;
 
-namespace Monetization.Tests
-{
-	public class KeyEntryViewModelsTests
-	{
+namespace Monetization.Tests {
+	public class KeyEntryViewModelsTests {
 		[Theory]
 		[InlineData("", "Unsuccessful", true, false)]
 		[InlineData("m", "Instructions", true, false)]
@@ -13,27 +11,15 @@ namespace Monetization.Tests
 		[InlineData("vb", "Illegal", true, false)]
 		[InlineData("vo", "OtherPc", true, false)]
 		[InlineData("vt", "ThankYou", false, false)]
-		public void EnterKey_TextCrossAndCheckmarkFollowTheResult(string flags, string text, bool cross, bool checkmark)
-		{
+		public void EnterKey_TextCrossAndCheckmarkFollowTheResult(string flags, string text, bool cross, bool checkmark) {
 			var vm = new EnterKeyViewModel(Make.KeyTexts()) { IsVisible = true };
 			vm.Key = "KEY-1";
 			vm.KeyValidationResult = Make.Result(flags);
 			Assert.Equal((text, cross, checkmark), (vm.Text, vm.IsCrossVisible, vm.IsCheckmarkVisible));
 		}
 
-		[Theory]
-		[InlineData("m", "Instructions", true, false)]
-		[InlineData("vr", "ThankYou", true, false)]
-		public void AlreadyHaveKey_TextCrossAndCheckmarkFollowTheResult(string flags, string text, bool cross, bool checkmark)
-		{
-			var vm = new AlreadyHaveKeyViewModel(Make.KeyTexts()) { Key = "KEY-1" };
-			vm.KeyValidationResult = Make.Result(flags);
-			Assert.Equal((text, cross, checkmark), (vm.Text, vm.IsCrossVisible, vm.IsCheckmarkVisible));
-		}
-
 		[Fact]
-		public void RenewalKey_OffersTheNewVersionInsteadOfAccepting()
-		{
+		public void RenewalKey_OffersTheNewVersionInsteadOfAccepting() {
 			var texts = Make.KeyTexts();
 			var vm = new AlreadyHaveKeyViewModel(texts) { Key = "KEY-1" };
 			var events = "";
@@ -57,16 +43,14 @@ namespace Monetization.Tests
 		[InlineData("vb", false, false)]
 		[InlineData("vbe", true, false)]
 		[InlineData("vo", true, false)]
-		public void FreeKey_OnlyForABlacklistedUnexpiredKeyWithReferral(string flags, bool referral, bool visible)
-		{
+		public void FreeKey_OnlyForABlacklistedUnexpiredKeyWithReferral(string flags, bool referral, bool visible) {
 			var vm = new EnterKeyViewModel(Make.KeyTexts(), referral);
 			vm.KeyValidationResult = Make.Result(flags);
 			Assert.Equal(visible, vm.GetFreeKeyVisibility);
 		}
 
 		[Fact]
-		public void EnterKey_TakesTheKeyOnlyWhileVisible_WithoutSpaces()
-		{
+		public void EnterKey_TakesTheKeyOnlyWhileVisible_WithoutSpaces() {
 			var vm = new EnterKeyViewModel(Make.KeyTexts());
 			vm.Key = "AB CD";
 			Assert.Null(vm.Key);

@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using Monetization.Services;
 using Xunit;
 
@@ -31,6 +33,21 @@ namespace Monetization.Tests {
 			Assert.Equal("MACHINE-KEY", business.Read());
 			business.Delete();
 			Assert.Equal("MACHINE-KEY", business.Read());
+		}
+
+		[Fact]
+		public void LastActivationTime_StoredInInvariantCulture() {
+			var registry = new MemoryRegedit();
+			var culture = CultureInfo.CurrentCulture;
+			try {
+				CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+				new LastKeyActivationInfoSetter(registry).SetLastKeyActivationTime();
+			} finally {
+				CultureInfo.CurrentCulture = culture;
+			}
+
+			var stored = DateTime.Parse(registry.Values["LastKeyActivationTime"], CultureInfo.InvariantCulture);
+			Assert.InRange(DateTime.Now - stored, TimeSpan.Zero, TimeSpan.FromMinutes(1));
 		}
 	}
 }

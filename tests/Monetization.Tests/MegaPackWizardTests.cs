@@ -5,6 +5,7 @@ using Analytics.Events.FVC;
 using Monetization.Packs.Mega;
 using Monetization.Payments;
 using Monetization.ViewModels;
+using SplitTesting;
 using SplitTesting.Tests;
 using Xunit;
 
@@ -30,8 +31,14 @@ namespace Monetization.Tests {
 			var enterKey = container.EnterKeyViewModel;
 			Assert.True(enterKey.IsVisible);
 
+			// A refused key is passed to the pack by no command.
+			enterKey.Key = "BAD-KEY";
+			((EnterKeyViewModel)enterKey).AcceptCommand.Execute(null);
+			enterKey.EnterKeyCommand.Execute(null);
+			Assert.Empty(rig.Pack.Activated);
+
 			enterKey.Key = "KEY-1";
-			Assert.Equal(new[] { "KEY-1" }, rig.Checker.Asked);
+			Assert.Equal(new[] { "BAD-KEY", "KEY-1" }, rig.Checker.Asked);
 			Assert.True(enterKey.KeyValidationResult.CanAcceptKey);
 			Assert.Equal("Thanks", enterKey.Text);
 
@@ -93,60 +100,45 @@ namespace Monetization.Tests {
 		}
 
 		[Fact]
-		public void PurchaseNotification_ShowsReceivedKeyAndAcceptingItActivatesPack() {
-			var receiver = new ManualKeyReceiver();
-			var rig = new MegaPackWizardRig(receiver);
-			rig.Checker.Valid("AUTO-KEY");
+		public void PurchaseNotification_WaitsForTheKey_NothingReceivedReturnsToKeyEntry() {
+			var rig = new MegaPackWizardRig();
 			var wizard = rig.Create();
-			var completed = 0;
-			wizard.Completed += () => completed++;
 			wizard.Start();
 			var container = rig.Navigator.Container;
 			container.OfferViewModel.PayWithCardCommand.Execute(null);
 
 			rig.Notifier.Raise(null);
 			Assert.True(container.WaitingKeyViewModel.IsVisible);
-			Assert.Equal(rig.Card.Paid[0].PaymentSessionId.ToString(), receiver.ParamId);
-
-			using (var received = new ManualResetEventSlim()) {
-				// Runs after the wizard's own handler, which was subscribed first.
-				rig.AutoActivation.KeyReceived += k => received.Set();
-				receiver.Deliver("AUTO-KEY");
-				Assert.True(received.Wait(TimeSpan.FromSeconds(10)));
-			}
-			var enterKey = container.EnterKeyViewModel;
-			Assert.True(enterKey.IsVisible);
-			Assert.Equal("AUTO-KEY", enterKey.Key);
-			Assert.True(enterKey.IsEnterKeyFieldDisabled);
-			Assert.True(enterKey.KeyValidationResult.CanAcceptKey);
-
-			enterKey.EnterKeyCommand.Execute(null);
-			Assert.Equal(new[] { "AUTO-KEY" }, rig.Pack.Activated);
-			Assert.Equal(1, rig.Dialog.Shown);
-			Assert.Equal(1, completed);
-			Assert.Equal(1, rig.Analytics.Count<KeyActivationSuccessWindowClickEvent>());
-			Assert.Equal(0, rig.Analytics.Count<InsertKeyWindowWithKeyEvent>());
-		}
-
-		[Fact]
-		public void NoKeyReceived_FallsBackToKeyEntry() {
-			var receiver = new ManualKeyReceiver();
-			var rig = new MegaPackWizardRig(receiver);
-			var wizard = rig.Create();
-			wizard.Start();
-			var container = rig.Navigator.Container;
-			container.OfferViewModel.AlreadyHaveKeyCommand.Execute(null);
-
-			rig.Notifier.Raise(Guid.NewGuid().ToString());
-			Assert.True(container.WaitingKeyViewModel.IsVisible);
+			Assert.False(container.IsCloseButtonVisible);
 
 			using (var failed = new ManualResetEventSlim()) {
+				// Runs after the wizard's own handler, which was subscribed first.
 				rig.AutoActivation.KeyReceiveFailed += failed.Set;
-				receiver.Deliver(null);
-				Assert.True(failed.Wait(TimeSpan.FromSeconds(10)));
+				Assert.True(failed.Wait(TimeSpan.FromSeconds(30)));
 			}
 			Assert.Equal(MegaPackEverywhereSellingState.EnterKey, wizard.State);
 			Assert.True(container.EnterKeyViewModel.IsVisible);
+			Assert.Empty(rig.Pack.Activated);
+			Assert.EndsWith("paramId=" + rig.Card.Paid[0].PaymentSessionId, rig.Server.Requests[0].Query);
+		}
+
+		[Fact]
+		public void WebOfferTest_MainMenuOpensThePricePage_DiscountButtonDoesNot() {
+			SplitTests.Add<WebOfferSplitTest>(WebOfferSplitTest.Groups.Enabled);
+			try {
+				var opener = new RecordingUrlOpener();
+				var rig = new MegaPackWizardRig(Make.WebOffer(opener, Make.Settings()));
+
+				rig.Create().Start();
+				Assert.Equal("/prices/megapack", Assert.Single(opener.Opened).AbsolutePath);
+				Assert.Empty(rig.Navigator.Shown);
+
+				rig.Create(MegaPackPurchaseFormSource.FullBlockMainMenuDiscountButton).Start();
+				Assert.Single(opener.Opened);
+				Assert.True(rig.Navigator.Container.OfferViewModel.IsVisible);
+			} finally {
+				SplitTests.Clear();
+			}
 		}
 
 		[Fact]

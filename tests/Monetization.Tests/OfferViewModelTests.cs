@@ -8,16 +8,13 @@ using SplitTesting;
 using SplitTesting.Tests;
 using Xunit;
 
-namespace Monetization.Tests
-{
-	public class OfferViewModelTests : SwitchesReset
-	{
+namespace Monetization.Tests {
+	public class OfferViewModelTests : SwitchesReset {
 		private const OfferType Year = OfferType.UnlimitedOneYear;
 		private const OfferType Month = OfferType.UnlimitedOneMonth;
 
 		[Fact]
-		public void RepeatedOfferType_IsRefused()
-		{
+		public void RepeatedOfferType_IsRefused() {
 			Assert.Throws<ArgumentException>(() => Make.OfferVm(Make.Offers(Year, Month, Month)));
 		}
 
@@ -26,15 +23,13 @@ namespace Monetization.Tests
 		[InlineData(3, OfferPricesViewType.ThreePrices)]
 		[InlineData(4, OfferPricesViewType.FourPrices)]
 		[InlineData(5, OfferPricesViewType.TwoPrices)]
-		public void Layout_FollowsTheOfferCount(int count, OfferPricesViewType expected)
-		{
+		public void Layout_FollowsTheOfferCount(int count, OfferPricesViewType expected) {
 			var types = new[] { Year, Month, OfferType.UnlimitedOneWeek, OfferType.OneYear, OfferType.UnlimitedLifetime };
 			Assert.Equal(expected, Make.OfferVm(Make.Offers(types.Take(count).ToArray())).OfferPricesViewType);
 		}
 
 		[Fact]
-		public void Selection_ChangesOfferAndCaptions_AndShowingReturnsToTheYearOffer()
-		{
+		public void Selection_ChangesOfferAndCaptions_AndShowingReturnsToTheYearOffer() {
 			var texts = new MegaPackEverywhereTrialFormsTextProvider();
 			var offers = Make.Offers(Year, Month);
 			var vm = Make.OfferVm(offers, texts);
@@ -56,8 +51,7 @@ namespace Monetization.Tests
 		}
 
 		[Fact]
-		public void SeasonalOffers_ShowThePricedPartsOfTheFormsTexts()
-		{
+		public void SeasonalOffers_ShowThePricedPartsOfTheFormsTexts() {
 			Dravoto20XXOffers.Is2026OffersEnabled = true;
 			var texts = new Dravoto2025FormsTextProvider(19.99m, "$");
 			var vm = Make.OfferVm(Make.Offers(Year, Month), texts);
@@ -68,8 +62,7 @@ namespace Monetization.Tests
 		[Theory]
 		[InlineData(PackType.DefaultLicense, PaymentButtonCountsVariants.TwoButtons)]
 		[InlineData(PackType.MegaPack, PaymentButtonCountsVariants.OneButton)]
-		public void ButtonCount_FollowsThePackOfTheFirstOffer(PackType pack, PaymentButtonCountsVariants expected)
-		{
+		public void ButtonCount_FollowsThePackOfTheFirstOffer(PackType pack, PaymentButtonCountsVariants expected) {
 			var offers = new IOffer[] { new Offer(1m, Products.MegaPackEverywhere, pack, Year) };
 			Assert.Equal(expected, Make.OfferVm(offers).PaymentButtonCountsVariant);
 		}
@@ -77,10 +70,8 @@ namespace Monetization.Tests
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
-		public void Payment_SendsTheSelectedOffer_BusyUntilHidden_NeverBusyWhenStayingOpen(bool stayOpen)
-		{
-			if (stayOpen)
-			{
+		public void Payment_SendsTheSelectedOffer_BusyUntilHidden_NeverBusyWhenStayingOpen(bool stayOpen) {
+			if (stayOpen) {
 				SplitTests.Add<StayOpenThreePriceOfferV2SplitTest>(StayOpenThreePriceOfferV2SplitTest.Groups.Enabled);
 			}
 			var vm = Make.OfferVm(Make.Offers(Year, Month));

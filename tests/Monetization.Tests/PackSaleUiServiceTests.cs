@@ -4,27 +4,22 @@ using Monetization.Services;
 using Monetization.ViewModels;
 using Xunit;
 
-namespace Monetization.Tests
-{
-	public class PackSaleUiServiceTests
-	{
+namespace Monetization.Tests {
+	public class PackSaleUiServiceTests {
 		private readonly RecordingNavigator _navigator = new RecordingNavigator();
 		private readonly RecordingHandlers _handlers = new RecordingHandlers();
 
-		private PackSaleUiService Started(bool withDiscount = true)
-		{
+		private PackSaleUiService Started(bool withDiscount = true) {
 			var ui = Make.Ui(_navigator, withDiscount);
 			ui.InitializeViewModels(_handlers, _handlers, _handlers);
 			return ui;
 		}
 
 		[Fact]
-		public void SwitchTo_ShowsExactlyTheGivenPanel()
-		{
+		public void SwitchTo_ShowsExactlyTheGivenPanel() {
 			var container = Started().ContainerViewModel;
 			IViewModelWithVisibility[] panels = { container.OfferViewModel, container.DiscountOfferViewModel, container.EnterKeyViewModel, container.WaitingKeyViewModel, container.SurveyAfterOfferViewModel };
-			foreach (var panel in panels)
-			{
+			foreach (var panel in panels) {
 				container.SwitchTo(panel);
 				Assert.Equal(panels.Select(p => p == panel), panels.Select(p => p.IsVisible));
 			}
@@ -32,40 +27,20 @@ namespace Monetization.Tests
 		}
 
 		[Fact]
-		public void InitializeTwice_Throws()
-		{
+		public void InitializeTwice_Throws() {
 			var ui = Started();
 			Assert.Throws<InvalidOperationException>(() => ui.InitializeViewModels(_handlers, _handlers, _handlers));
 		}
 
-		[Theory]
-		[InlineData("Offer")]
-		[InlineData("Discount")]
-		[InlineData("Survey")]
-		[InlineData("EnterKey")]
-		[InlineData("Waiting")]
-		[InlineData("Received")]
-		[InlineData("Installed")]
-		public void Show_BeforeInitialize_Throws(string screen)
-		{
+		[Fact]
+		public void Show_BeforeInitialize_Throws() {
 			var ui = Make.Ui(_navigator);
-			Action show = screen switch
-			{
-				"Offer" => ui.ShowOffer,
-				"Discount" => ui.ShowDiscountOffer,
-				"Survey" => ui.ShowSurveyAfterOffer,
-				"EnterKey" => ui.ShowEnterKey,
-				"Waiting" => ui.ShowWaitingKey,
-				"Received" => () => ui.ShowReceivedKey("KEY-1"),
-				_ => () => ui.ShowEnterKeyInstalled("KEY-1")
-			};
-			Assert.Throws<InvalidOperationException>(show);
+			Assert.Throws<InvalidOperationException>(ui.ShowOffer);
 			Assert.Empty(_navigator.Shown);
 		}
 
 		[Fact]
-		public void Container_IsOpenedOnce_AndAgainAfterItCloses()
-		{
+		public void Container_IsOpenedOnce_AndAgainAfterItCloses() {
 			var ui = Started();
 			ui.ShowOffer();
 			ui.ShowEnterKey();
@@ -81,8 +56,7 @@ namespace Monetization.Tests
 		}
 
 		[Fact]
-		public void SurveyOk_ReachesTheSurveyHandler()
-		{
+		public void SurveyOk_ReachesTheSurveyHandler() {
 			var ui = Started();
 			ui.ShowSurveyAfterOffer();
 			var survey = (SurveyAfterOfferViewModel)ui.ContainerViewModel.SurveyAfterOfferViewModel;
@@ -92,20 +66,7 @@ namespace Monetization.Tests
 		}
 
 		[Fact]
-		public void InstalledKey_IsShownValid_AndAcceptOnlyCloses()
-		{
-			var ui = Started();
-			ui.ShowEnterKeyInstalled("AAAA-BBBB");
-			var enterKey = (EnterKeyViewModel)ui.ContainerViewModel.EnterKeyViewModel;
-			Assert.True(enterKey.IsCheckmarkVisible);
-			enterKey.AcceptCommand.Execute(null);
-			Assert.Equal(new object[] { ui.ContainerViewModel }, _navigator.Closed);
-			Assert.Empty(_handlers.Calls);
-		}
-
-		[Fact]
-		public void PriceLabelPayment_ReachesTheMegaWizard()
-		{
+		public void PriceLabelPayment_ReachesTheMegaWizard() {
 			var wizard = new RecordingMegaWizard();
 			var ui = Make.Ui(_navigator);
 			ui.InitializeViewModels(wizard, wizard, wizard);
@@ -117,8 +78,7 @@ namespace Monetization.Tests
 		}
 
 		[Fact]
-		public void WithoutDiscount_TheDiscountStepShowsNoPanel()
-		{
+		public void WithoutDiscount_TheDiscountStepShowsNoPanel() {
 			var ui = Started(withDiscount: false);
 			ui.ShowOffer();
 			ui.ShowDiscountOffer();

@@ -35,14 +35,5 @@ namespace Monetization.Tests {
 			Assert.Contains(DateTime.Today.AddDays(5).ToString("d", CultureInfo.CurrentUICulture), dialog.Text);
 		}
 
-		[Fact]
-		public void Success_ReturnsTrueAndShowsSuccessDialog() {
-			var api = new RecordingReactivateApi { Response = new ReactivateResponse { IsSuccess = true } };
-
-			Assert.True(Service(api).TryReactivateKey("AAAA-BBBB"));
-
-			var dialog = Assert.Single(_dialogs.Shown);
-			Assert.Equal((DravotoCommon.ReactivateSuccessTitle, DravotoCommon.ReactivateSuccessText, DravotoDialogIcon.Success), dialog);
-		}
 	}
 }

@@ -9,14 +9,10 @@ using SplitTesting.Tests;
 using Xunit;
 using R = Monetization.Resources.Monetization;
 
-namespace Monetization.Tests
-{
-	public class ScreenTextsTests : SwitchesReset
-	{
-		private static void Filled(string text, params string[] values)
-		{
-			foreach (var value in values)
-			{
+namespace Monetization.Tests {
+	public class ScreenTextsTests : SwitchesReset {
+		private static void Filled(string text, params string[] values) {
+			foreach (var value in values) {
 				Assert.Contains(value, text);
 			}
 			Assert.DoesNotContain("{", text);
@@ -24,28 +20,23 @@ namespace Monetization.Tests
 		}
 
 		[Fact]
-		public void PricedTexts_FillPriceWithADotAndTheCurrencySign()
-		{
+		public void PricedTexts_FillPriceWithADotAndTheCurrencySign() {
 			var culture = CultureInfo.CurrentCulture;
 			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-			try
-			{
+			try {
 				Filled(new Dravoto2025FormsTextProvider(19.99m, "€").OfferMegaPackDravoto2025Part3, "19.99", "€");
 				Filled(new FvcDravoto20XXFormsTextProvider(24.5m, "$").OfferMegaPackDravoto2025Part2, "24.5", "$");
 				Filled(new MegaPackEverywhereNewDesignFormsTextProvider().PurchaseBodyDescriptionText, "80");
 				Filled(new InfinitePackFormsTextProvider().DescriptionTextForUnlimitedOfferRedPart, DateTime.Now.Year.ToString());
 				Filled(new AlreadyHaveKeyTextProviderDravoto2026("", "", "", "", "", "", "", "", "", "", 19.99m, "€").RenewalKeyOfferBlock2Line4Part3, "19.99", "€");
 				Filled(new AlreadyHaveKeyTextProviderFvcDravoto2027("", "", "", "", "", "", "", "", "", "", 24.5m, "$").RenewalKeyOfferBlock2Line4Part2, "24.5", "$");
-			}
-			finally
-			{
+			} finally {
 				CultureInfo.CurrentCulture = culture;
 			}
 		}
 
 		[Fact]
-		public void NamedTexts_FillThePackName()
-		{
+		public void NamedTexts_FillThePackName() {
 			const string thanks = "%PackName% is yours";
 			Filled(new AlreadyHaveKeyTextProvider("", "", thanks, "", "", "", "", "", "", "") { PackName = "Gold" }.ThankYouText, "Gold");
 			Filled(new AlreadyHaveKeyTextProviderDravoto2026("", "", thanks, "", "", "", "", "", "", "", 1m, "$") { PackName = "Mega" }.ThankYouText, "Mega");
@@ -58,8 +49,7 @@ namespace Monetization.Tests
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
-		public void CheckoutTexts_ListTheFeaturesOfTheBuild(bool foundling)
-		{
+		public void CheckoutTexts_ListTheFeaturesOfTheBuild(bool foundling) {
 			Environment.SetEnvironmentVariable("MONETIZATION_TOGGLES", foundling ? "FoundlingBuildConfigToggle" : null);
 			var trial = new OneWeekTrialTextProvider();
 			Assert.Contains("- " + (foundling ? R.FoundlingMegaPackFeatureNewDesign7 : R.FVCMegaPackFeatureNewDesign1), trial.Description);
@@ -73,8 +63,7 @@ namespace Monetization.Tests
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
-		public void ShoppingCartTexts_FollowThe2026Offers(bool offers2026)
-		{
+		public void ShoppingCartTexts_FollowThe2026Offers(bool offers2026) {
 			Dravoto20XXOffers.Is2026OffersEnabled = offers2026;
 			var cart = new ShoppingCartTextProviderFactory();
 			Assert.Equal(offers2026 ? R.InAppCheckoutSpecialOfferDravoto20XX : R.InappCheckoutSpecialOffer, cart.AllFeatures.InAppCheckoutSpecialOffer);

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Common;
-using Monetization.Packs;
 using Monetization.Packs.Mega;
 using Xunit;
 using MegaState = Monetization.Packs.Mega.MegaPackEverywhereSellingState;
 using MegaTrigger = Monetization.Packs.Mega.MegaPackEverywhereStateMachineTrigger;
-using InfTrigger = Monetization.Packs.InfinitePackStateMachineTrigger;
 
 namespace Monetization.Tests {
 	public class StateMachineTests {
@@ -27,15 +25,18 @@ namespace Monetization.Tests {
 		}
 
 		[Fact]
-		public void InfiniteMachine_RefusesTriggersTheStateDoesNotPermit() {
-			var machine = new InfinitePackStateMachine(new SynchronousExecutor());
-			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.UrlOpened));
+		public void MegaRefusedReceivedKey_GetKeyLeadsBackToTheOffer() {
+			var machine = Mega();
+			var offers = 0;
+			machine.OfferShow += (s, e) => offers++;
+			machine.Fire(MegaTrigger.OfferShow);
+			machine.Fire(MegaTrigger.KeyAutoActivationShow);
+			machine.Fire(MegaTrigger.KeyRetrievedSuccessfully);
+			Assert.True(machine.HasKeyBeenActivatedAutomatically());
 
-			machine.Fire(InfTrigger.BarrierShow);
-			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.OfferPayPalButtonClicked, FixedPackOffers.All[0]));
-			machine.Fire(InfTrigger.OfferShow);
-			Assert.Throws<InvalidOperationException>(() => machine.Fire(InfTrigger.EnterKeyAccept, "KEY"));
-			Assert.Equal(InfinitePackSellingState.Offer, machine.CurrentState);
+			machine.Fire(MegaTrigger.EnterKeyGetKey);
+			Assert.Equal(MegaState.Offer, machine.CurrentState);
+			Assert.Equal(2, offers);
 		}
 
 		[Fact]

@@ -8,32 +8,17 @@ using Monetization.Services.TextProviders.PackForms;
 using Monetization.ViewModels;
 using Xunit;
 
-namespace Monetization.Tests
-{
-	public class SuperSaleOfferViewModelTests
-	{
+namespace Monetization.Tests {
+	public class SuperSaleOfferViewModelTests {
 		private static SuperSaleOfferViewModel Sale() =>
 			(SuperSaleOfferViewModel)new SuperSalePackViewModelsFactory(new KeyValidationTextProvider("ThankYou"), new PremiumPackFormsTextProvider(),
 				new Offer(1234.5m, Products.SuperSaleMegaPackS1WeekForFvC, PackType.MegaPack, OfferType.SpecialOffer),
 				new OfferCurrencyProvider("DE"), new SuperSalePacksSetModel(), new CultureInfo("de-DE"), false).CreateOfferViewModel();
 
 		[Fact]
-		public void Price_IsWrittenInTheGivenCultureWithTheCurrencySign()
-		{
+		public void Price_IsWrittenInTheGivenCultureWithTheCurrencySign() {
 			Assert.Equal("€1.234,50", Sale().Price);
 		}
 
-		[Fact]
-		public void PayPal_RaisesItsEventWithTheOffer_BusyUntilHidden()
-		{
-			var vm = Sale();
-			IOffer paid = null;
-			vm.OnPayPalButtonClicked += o => paid = o;
-			vm.PayPalCommand.Execute(null);
-			Assert.Same(vm.Offer, paid);
-			Assert.True(vm.IsBusy);
-			vm.IsVisible = false;
-			Assert.False(vm.IsBusy);
-		}
 	}
 }

@@ -13,16 +13,10 @@ namespace Monetization.Tests {
 		[InlineData(ApplicationEnvironment.Staging, "http://staging-direct.localhost/prices/megapack", "true")]
 		[InlineData(ApplicationEnvironment.Release, "https://direct.localhost/prices/megapack", null)]
 		public void ShowOffer_OpensPricePageOnLocalDomainWithOfferData(ApplicationEnvironment environment, string page, string testMode) {
-			var settings = new ApplicationSettings {
-				UserID = Guid.NewGuid(), SessionId = Guid.NewGuid(), CurrentApplicationShortName = "FVC",
-				CurrentApplication = ApplicationName.Fvc, TargetedVersion = "3.1", Culture = "de-DE"
-			};
-			var data = new WebOfferDataProvider(5123, settings, new GeoIpData { Country = "DE", City = "Bonn" }, new FixedPaymentParameters(),
-				new DateTime(2024, 3, 9, 12, 0, 0, DateTimeKind.Utc), new RecordingAnalytics());
+			var settings = Make.Settings();
 			var opener = new RecordingUrlOpener();
-			var generator = new WebOfferLinkGenerator(new WebOfferUriProvider(new FixedEnvironment { Value = environment }), data);
 
-			new WebOfferService(new SynchronousExecutor(), opener, generator).ShowOffer();
+			Make.WebOffer(opener, settings, environment).ShowOffer();
 
 			var uri = Assert.Single(opener.Opened);
 			Assert.Equal(page, uri.GetLeftPart(UriPartial.Path));
