@@ -4,35 +4,6 @@ using Monetization.Payments;
 
 namespace Monetization.Packs
 {
-    public enum InfinitePackSellingState
-    {
-        Initial,
-        Barrier,
-        Offer,
-        OpenPayPalUrl,
-        OpenFastSpringUrl,
-        EnterKey,
-        EnterKeyInstalled,
-        SuccessDialog,
-        Completed
-    }
-
-    public enum InfinitePackStateMachineTrigger
-    {
-        BarrierShow,
-        OfferShow,
-        EnterKeyInstalledShow,
-        OfferPayPalButtonClicked,
-        OfferFastSpringButtonClicked,
-        OfferAlreadyHaveKeyClicked,
-        UrlOpened,
-        EnterKeyKeyChanged,
-        EnterKeyAccept,
-        EnterKeyGetKey,
-        SuccessDialogShow,
-        CloseClicked
-    }
-
     /// <summary>
     /// The screens of the Infinite pack sale; each state raises its event when it is entered.
     /// </summary>

@@ -4,49 +4,6 @@ using Monetization.Payments;
 
 namespace Monetization.Packs.Mega
 {
-    public enum MegaPackEverywhereSellingState
-    {
-        Initial,
-        Offer,
-        WebOffer,
-        Survey,
-        DiscountOffer,
-        OpenPayPalUrl,
-        OpenFastSpringUrl,
-        OpenPayPalUrlFromDiscount,
-        OpenFastSpringUrlFromDiscount,
-        EnterKey,
-        EnterKeyTyping,
-        WaitingForKey,
-        EnterReceivedKey,
-        EnterKeyInstalled,
-        SuccessDialog,
-        Completed
-    }
-
-    public enum MegaPackEverywhereStateMachineTrigger
-    {
-        OfferShow,
-        WebOfferShow,
-        EnterKeyInstalledShow,
-        StartFromCheckout,
-        StartFromDiscountCheckout,
-        OfferPayPalButtonClicked,
-        OfferFastSpringButtonClicked,
-        OfferAlreadyHaveKeyClicked,
-        CloseClicked,
-        ContinueSurveyHandling,
-        SurveyOkClicked,
-        UrlOpened,
-        EnterKeyTyping,
-        EnterKeyAccept,
-        EnterKeyGetKey,
-        SuccessDialogShow,
-        KeyAutoActivationShow,
-        KeyRetrievedSuccessfully,
-        KeyRetrievalFailed
-    }
-
     /// <summary>
     /// The screens of the Mega Pack Everywhere sale; each state raises its event when it is entered.
     /// </summary>

@@ -1,9 +1,5 @@
 namespace Monetization.Services.TextProviders.KingLevel
 {
-    public interface IExitOfferTextProvider
-    {
-    }
-
     public interface IKingLevelFormTextProvider
     {
     }

@@ -1,8 +1,6 @@
 using System;
 using Common.Tools;
 using Monetization.ResultHandlers;
-using Monetization.Services.TextProviders;
-using Monetization.Services.TextProviders.PackInstalled;
 using Monetization.ViewModels;
 
 namespace Monetization.Services
@@ -28,38 +26,5 @@ namespace Monetization.Services
         void CloseGift(IGiftViewModel giftViewModel);
         void CloseEnterKey();
         void ShowSuccessDialog();
-    }
-
-    public interface IPackSaleUiServiceSpy
-    {
-        IPackStateViewModel ContainerViewModel { get; }
-    }
-
-    public interface IAlreadyHaveKeyUiService
-    {
-        void InitializeViewModel(IAlreadyHaveKeyTextProvider textProvider, IAlreadyHaveKeyResultHandler resultHandler);
-        void ShowEnterKey();
-        void CloseEnterKey();
-        void ApplyKeyValidationResult(KeyValidationResult keyValidationResult);
-    }
-
-    public interface IAlreadyHaveKeyUiServiceSpy
-    {
-        IAlreadyHaveKeyViewModel AlreadyHaveKeyViewModel { get; }
-    }
-
-    public interface INotifyDialogShower
-    {
-        void Show();
-    }
-
-    public interface INotifyDialogShowerFactory
-    {
-        INotifyDialogShower CreateNotifyDialogShower(IPackInstalledTextProvider textProvider);
-    }
-
-    public interface IDiscountOfferViewModelFactory
-    {
-        IDiscountOfferViewModel CreateDiscountOfferViewModel();
     }
 }

@@ -10,9 +10,4 @@ namespace Monetization.Services.AnalyticsSenders
         /// <param name="paymentSystem">"paypal" or "fastspring".</param>
         void SendPaySelectedEvent(IOffer offer, string paymentSystem, string purchaseFormSource);
     }
-
-    public interface IDiscountOfferAnalyticsSender
-    {
-        void SendShowDiscountOfferEvent(string packName, string purchaseFormSource);
-    }
 }

@@ -1,9 +1,5 @@
 namespace Monetization.Payments.PriceProvidersInterfaces
 {
-    public interface ISubscriptionPricesProvider
-    {
-    }
-
     public interface IDiscountPriceProvider
     {
         decimal GetDiscountPrice();

@@ -1,17 +1,9 @@
 using System;
 using Common.Tools;
 using Monetization.ResultHandlers;
-using Monetization.ViewModels;
 
 namespace Monetization.Services.SuperSale
 {
-    public interface ISuperSalePackViewModelsFactory
-    {
-        ISuperSalePackStateViewModel CreatePackContainerViewModel();
-        IEnterKeyViewModel CreateEnterKeyViewModel();
-        ISingleOfferViewModel CreateOfferViewModel();
-    }
-
     public interface IFvdSuperSalePackUiService
     {
         void InitializeViewModels(IOfferResultHandler offerHandler, IEnterKeyResultHandler enterKeyHandler);
@@ -22,10 +14,5 @@ namespace Monetization.Services.SuperSale
         void ShowEnterKeyInstalled(string key);
         void ShowOffer();
         void ShowSuccessDialog();
-    }
-
-    public interface ISuperSalePackUiServiceSpy
-    {
-        ISuperSalePackStateViewModel ContainerViewModel { get; }
     }
 }

@@ -1,0 +1,8 @@
+namespace Monetization.Payments
+{
+    public enum Currency
+    {
+        Usd,
+        Euro
+    }
+}

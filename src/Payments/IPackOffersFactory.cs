@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Monetization.Payments.PriceProvidersInterfaces;
+
+namespace Monetization.Payments
+{
+    public interface IPackOffersFactory
+    {
+        IEnumerable<IOffer> GetMegaPackEverywhereOffers(ISubscriptionPricesProvider subscriptionPricesProvider);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Monetization.Payments.PriceProvidersInterfaces
+{
+    public interface ISubscriptionPricesProvider
+    {
+    }
+}

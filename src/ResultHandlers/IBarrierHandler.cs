@@ -1,0 +1,8 @@
+namespace Monetization.ResultHandlers
+{
+    public interface IBarrierHandler : ICloseHandler
+    {
+        void HandleAccept();
+        void HandleShown();
+    }
+}

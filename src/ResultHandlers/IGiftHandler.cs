@@ -1,0 +1,8 @@
+namespace Monetization.ResultHandlers
+{
+    public interface IGiftHandler
+    {
+        void HandleContinue();
+        void HandleShown();
+    }
+}

@@ -1,0 +1,11 @@
+using Monetization.Payments;
+
+namespace Monetization.ResultHandlers
+{
+    public interface IOfferResultHandler : ICloseHandler
+    {
+        void HandleAlreadyHaveKey();
+        void HandlePayWithPayPal(IOffer offer);
+        void HandlePayWithCard(IOffer offer);
+    }
+}

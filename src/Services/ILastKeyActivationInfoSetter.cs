@@ -1,0 +1,7 @@
+namespace Monetization.Services
+{
+    public interface ILastKeyActivationInfoSetter
+    {
+        void SetLastKeyActivationTime();
+    }
+}

@@ -1,0 +1,9 @@
+using Monetization.Payments;
+
+namespace Monetization.Services
+{
+    public interface IOfferCurrencyProvider
+    {
+        Currency GetCurrency();
+    }
+}

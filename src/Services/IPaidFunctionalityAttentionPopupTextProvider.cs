@@ -1,0 +1,6 @@
+namespace Monetization.Services
+{
+    public interface IPaidFunctionalityAttentionPopupTextProvider
+    {
+    }
+}

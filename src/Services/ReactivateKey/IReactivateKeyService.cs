@@ -1,0 +1,10 @@
+using Common.Tools;
+
+namespace Monetization.Services.ReactivateKey
+{
+    public interface IReactivateKeyService
+    {
+        void HandleKeyValidationResult(KeyValidationResult keyValidationResult);
+        bool TryReactivateKey(string key);
+    }
+}

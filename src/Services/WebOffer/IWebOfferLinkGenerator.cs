@@ -1,0 +1,7 @@
+namespace Monetization.Services.WebOffer
+{
+    public interface IWebOfferLinkGenerator
+    {
+        string GenerateLink();
+    }
+}

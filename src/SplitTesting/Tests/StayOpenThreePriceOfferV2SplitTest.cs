@@ -1,0 +1,10 @@
+namespace SplitTesting.Tests
+{
+    public class StayOpenThreePriceOfferV2SplitTest : ISplitTest
+    {
+        public enum Groups
+        {
+            Enabled
+        }
+    }
+}
