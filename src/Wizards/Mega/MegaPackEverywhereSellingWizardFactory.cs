@@ -186,7 +186,8 @@ namespace Monetization.Wizards.Mega {
 
 			MegaPackEverywhereStateMachine stateMachine = new MegaPackEverywhereStateMachine(
 				_asyncExecutor,
-				MegaPackEverywhereSellingState.Initial, _applicationSettings
+				MegaPackEverywhereSellingState.Initial,
+				_applicationSettings
 			);
 
 			MegaPackEverywhereSellingWizard instance = new MegaPackEverywhereSellingWizard(

@@ -29,9 +29,9 @@ namespace Monetization.Services.TextProviders.PackFeatures
         /// </summary>
         public List<PackFeature> Provide(OfferType offerType, OfferwallTunnel offerwallTunnel)
         {
-            // Trial and FTO plans share one list set, and so do both subscription lengths and both
-            // lifetime kinds. An offer type not named here throws rather than showing an empty
-            // list.
+            // Trial and FTO plans share one list set, and so do both subscription lengths and the
+            // three lifetime kinds (OneTimeLifetime, OneTimeLifetimeRiggedDemo, SpecialOffer). An
+            // offer type not named here throws rather than showing an empty list.
             var features = offerType switch
             {
                 OfferType.SixWeekTrial or OfferType.FtoOffer
