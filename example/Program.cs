@@ -130,9 +130,9 @@ namespace Example
         {
             public IEnumerable<IOffer> GetMegaPackEverywhereOffers(ISubscriptionPricesProvider subscriptionPricesProvider) => new[]
             {
-                new Offer(9.95m, Products.MegaPackEverywhere, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneMonth),
-                new Offer(39.95m, Products.MegaPackEverywhere, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneYear),
-                new Offer(59.95m, Products.MegaPackEverywhere, PackType.MegaPackEveryhwere, OfferType.UnlimitedLifetime),
+                new Offer(9.95m, Products.MegaPackEverywhere, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneMonth, Currency.Usd),
+                new Offer(39.95m, Products.MegaPackEverywhere, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneYear, Currency.Usd),
+                new Offer(59.95m, Products.MegaPackEverywhere, PackType.MegaPackEveryhwere, OfferType.UnlimitedLifetime, Currency.Usd),
             };
         }
 

@@ -116,9 +116,9 @@ namespace Monetization.Tests {
 
 	class FixedPackOffers : IPackOffersFactory {
 		public static readonly IOffer[] All = {
-			new Offer(49.99m, Products.MegaPackEverywherePromoSaleDravoto2025, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneYear),
-			new Offer(9.99m, Products.MegaPackMonthlySubscription20240401, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneMonth),
-			new Offer(4.99m, Products.MegaPackOneWeekTrial20240401, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneWeek)
+			new Offer(49.99m, Products.MegaPackEverywherePromoSaleDravoto2025, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneYear, Currency.Usd),
+			new Offer(9.99m, Products.MegaPackMonthlySubscription20240401, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneMonth, Currency.Usd),
+			new Offer(4.99m, Products.MegaPackOneWeekTrial20240401, PackType.MegaPackEveryhwere, OfferType.UnlimitedOneWeek, Currency.Usd)
 		};
 		public IEnumerable<IOffer> GetMegaPackEverywhereOffers(ISubscriptionPricesProvider subscriptionPricesProvider) => All;
 	}
@@ -220,7 +220,7 @@ namespace Monetization.Tests {
 
 	static class Make {
 		public static IOffer[] Offers(params OfferType[] types) =>
-			types.Select((t, i) => (IOffer)new Offer(10m + i, Products.MegaPackEverywhere, PackType.MegaPack, t)).ToArray();
+			types.Select((t, i) => (IOffer)new Offer(10m + i, Products.MegaPackEverywhere, PackType.MegaPack, t, Currency.Usd)).ToArray();
 
 		public static OfferViewModel OfferVm(IEnumerable<IOffer> offers, IPackFormsTextProvider texts = null) =>
 			new OfferViewModel(offers, texts ?? new MegaPackEverywhereTrialFormsTextProvider(), new OfferFeatureProvider(new NoSurveyDetector()), OfferwallTunnel.Checkout);
@@ -252,7 +252,7 @@ namespace Monetization.Tests {
 		public static PackSaleUiService Ui(INavigator navigator, bool withDiscount = true) {
 			var forms = new MegaPackEverywhereTrialFormsTextProvider();
 			var discounts = withDiscount
-				? new DiscountOfferViewModelFactory(new Offer(5m, Products.MegaPackEverywhere, PackType.MegaPack, OfferType.Everywhere), new GiraffeOfferTextProvider("Deal", 50, 5m, "$"), forms)
+				? new DiscountOfferViewModelFactory(new Offer(5m, Products.MegaPackEverywhere, PackType.MegaPack, OfferType.Everywhere, Currency.Usd), new GiraffeOfferTextProvider("Deal", 50, 5m, "$"), forms)
 				: DiscountOfferViewModelFactory.GetStub();
 			var factory = new PackViewModelsFactory(new KeyValidationTextProvider("ThankYou"), forms, new MegaPackEverywhereOfferDesignProvider(), discounts,
 				Offers(OfferType.UnlimitedOneYear, OfferType.UnlimitedOneMonth), null, new OfferFeatureProvider(new NoSurveyDetector()), new CheckoutTunnelMap(), false);

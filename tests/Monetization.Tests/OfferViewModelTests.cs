@@ -63,7 +63,7 @@ namespace Monetization.Tests {
 		[InlineData(PackType.DefaultLicense, PaymentButtonCountsVariants.TwoButtons)]
 		[InlineData(PackType.MegaPack, PaymentButtonCountsVariants.OneButton)]
 		public void ButtonCount_FollowsThePackOfTheFirstOffer(PackType pack, PaymentButtonCountsVariants expected) {
-			var offers = new IOffer[] { new Offer(1m, Products.MegaPackEverywhere, pack, Year) };
+			var offers = new IOffer[] { new Offer(1m, Products.MegaPackEverywhere, pack, Year, Currency.Usd) };
 			Assert.Equal(expected, Make.OfferVm(offers).PaymentButtonCountsVariant);
 		}
 

@@ -12,7 +12,7 @@ namespace Monetization.Tests {
 	public class SuperSaleOfferViewModelTests {
 		private static SuperSaleOfferViewModel Sale() =>
 			(SuperSaleOfferViewModel)new SuperSalePackViewModelsFactory(new KeyValidationTextProvider("ThankYou"), new PremiumPackFormsTextProvider(),
-				new Offer(1234.5m, Products.SuperSaleMegaPackS1WeekForFvC, PackType.MegaPack, OfferType.SpecialOffer),
+				new Offer(1234.5m, Products.SuperSaleMegaPackS1WeekForFvC, PackType.MegaPack, OfferType.SpecialOffer, Currency.Usd),
 				new OfferCurrencyProvider("DE"), new SuperSalePacksSetModel(), new CultureInfo("de-DE"), false).CreateOfferViewModel();
 
 		[Fact]

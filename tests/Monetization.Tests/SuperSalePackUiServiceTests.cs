@@ -11,7 +11,7 @@ namespace Monetization.Tests {
 	public class SuperSalePackUiServiceTests {
 		[Fact]
 		public void OfferThenKeyEntryThenValidationThenInstalledKey() {
-			var offer = new Offer(29.99m, Products.MegaPackEverywhere, PackType.MegaPack, OfferType.OneTimeLifetime);
+			var offer = new Offer(29.99m, Products.MegaPackEverywhere, PackType.MegaPack, OfferType.OneTimeLifetime, Currency.Usd);
 			var factory = new SuperSalePackViewModelsFactory(Make.SalePackKeyTexts(), new PremiumPackFormsTextProvider(), offer,
 				new OfferCurrencyProvider("DE"), new SuperSalePacksSetModel(), CultureInfo.InvariantCulture, false);
 			var navigator = new RecordingNavigator();

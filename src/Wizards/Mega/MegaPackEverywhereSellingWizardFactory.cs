@@ -133,7 +133,8 @@ namespace Monetization.Wizards.Mega {
 				discountPriceProvider.GetDiscountPrice(),
 				megaPackSale,
 				PackType.MegaPack,
-				Payments.OfferType.Everywhere
+				Payments.OfferType.Everywhere,
+				currency
 			);
 
 			// This header text is used only by the default discount text provider; the seasonal
