@@ -108,8 +108,9 @@ namespace Monetization.Views
         }
 
         /// <summary>
-        /// A false flag leaves the companion hidden. A true flag hides it first and then shows it
-        /// again. A closed companion is never touched.
+        /// A false flag hides the companion only if this controller showed it last, since the other
+        /// controller may have just shown it. A true flag hides it first, then shows it again with
+        /// this controller's image. A closed companion is never touched.
         /// </summary>
         protected void AnimalComponentWindowVisibilityChanged()
         {
@@ -118,13 +119,14 @@ namespace Monetization.Views
                 return;
             }
                 
-            if (_animalComponentWindow.IsVisible)
+            if (_animalComponentWindow.IsVisible && (_isAnimalVisible || _animalComponentWindow.DataContext == this))
             {
                 _animalComponentWindow.Visibility = Visibility.Hidden;
             }
             
             if (_isAnimalVisible)
             {
+                _animalComponentWindow.DataContext = this;
                 _animalComponentWindow.Visibility = Visibility.Visible;
             }
         }

@@ -32,6 +32,8 @@ namespace Monetization.Views
 			if (Configuration.IsEnabled<FoundlingBuildConfigToggle>())
             {
                 Width = 219;
+                // Left is worked out again from the new width, so the popup stays in the corner.
+                Left = screenRect.Width - Width - _widthMargin + SystemParameters.WorkArea.Left;
 
                 MainBorder.Width = 209;
                 SpeedUpButton.Width = 178;

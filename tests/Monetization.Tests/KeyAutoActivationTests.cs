@@ -52,6 +52,35 @@ namespace Monetization.Tests {
 			Assert.False(service.IsRunning);
 		}
 
+		[Fact]
+		public void AutoActivation_StopRightAfterStart_EndsInOneFailure_StopAndStartAgain_NewWaitKeepsRunning() {
+			// Stopped at once, some runs (about one in fifty) before the wait has begun: Stop returns
+			// and every run ends in one failure.
+			var failures = 0;
+			for (var i = 0; i < 300; i++) {
+				var quick = new AutoActivationService(Receiver());
+				quick.KeyReceiveFailed += () => Interlocked.Increment(ref failures);
+				quick.StartTryingToReceiveKey(Guid.NewGuid());
+				quick.StopTryingToReceiveKey();
+			}
+			Assert.True(SpinWait.SpinUntil(() => failures == 300, 10000));
+
+			// Stopped while waiting and started again at once: the old run ends and leaves the new one running.
+			var service = new AutoActivationService(Receiver());
+			var outcomes = Outcomes(service);
+			service.StartTryingToReceiveKey(Guid.NewGuid());
+			Thread.Sleep(300);
+			service.StopTryingToReceiveKey();
+			service.StartTryingToReceiveKey(Guid.NewGuid());
+			Assert.True(SpinWait.SpinUntil(() => outcomes.Count == 1, 10000));
+			Thread.Sleep(300);
+			Assert.True(service.IsRunning);
+
+			service.StopTryingToReceiveKey();
+			Assert.True(SpinWait.SpinUntil(() => outcomes.Count == 2, 10000));
+			Assert.Equal(new[] { "Failed", "Failed" }, outcomes);
+		}
+
 		private static List<string> Outcomes(AutoActivationService service) {
 			var outcomes = new List<string>();
 			service.KeyReceived += key => { lock (outcomes) outcomes.Add("Key:" + key); };

@@ -46,6 +46,7 @@ namespace Monetization.Services.KeyAutoActivation
 
         public void StartTryingToReceiveKey(Guid paramId)
         {
+            CancellationTokenSource cancellationTokenSource;
             lock (_lock)
             {
                 // The check and the set happen under one lock, so two quick calls cannot both
@@ -55,16 +56,16 @@ namespace Monetization.Services.KeyAutoActivation
                     return;
                 }
                 IsRunning = true;
+                cancellationTokenSource = _cancellationTokenSource = new CancellationTokenSource();
             }
 
-            _cancellationTokenSource = new CancellationTokenSource();
             // StartNew with an async lambda returns the outer task, which finishes at the first
             // await. So the Wait in Stop may return before the inner work has finished.
             _backgroundTask = Task.Factory.StartNew(async () =>
             {
                 try
                 {
-                    var result = await _licenseKeyReceiver.WaitForLicenseKeyAsync(paramId.ToString(), _cancellationTokenSource.Token);
+                    var result = await _licenseKeyReceiver.WaitForLicenseKeyAsync(paramId.ToString(), cancellationTokenSource.Token);
 
                     Key = result;
 
@@ -87,17 +88,17 @@ namespace Monetization.Services.KeyAutoActivation
                     OnKeyReceiveFailed();
                 }
 
-                // Stop may have already cleared the flag. The check keeps the state change to one
-                // place.
+                // Stop may have already cleared the flag, and a later Start may own it now. The check
+                // keeps the state change to one place.
                 lock (_lock)
                 {
-                    if (!IsRunning)
+                    if (!IsRunning || _cancellationTokenSource != cancellationTokenSource)
                     {
                         return;
                     }
                     IsRunning = false;
                 }
-            }, _cancellationTokenSource.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default);
+            }, CancellationToken.None, TaskCreationOptions.LongRunning, TaskScheduler.Default);
         }
 
         /// <summary>
@@ -105,6 +106,7 @@ namespace Monetization.Services.KeyAutoActivation
         /// </summary>
         public void StopTryingToReceiveKey()
         {
+            CancellationTokenSource cancellationTokenSource;
             lock (_lock)
             {
                 if (!IsRunning)
@@ -112,12 +114,13 @@ namespace Monetization.Services.KeyAutoActivation
                     return;
                 }
                 IsRunning = false;
+                cancellationTokenSource = _cancellationTokenSource;
             }
 
             var successfullyFinished = false;
             try
             {
-                _cancellationTokenSource.Cancel();
+                cancellationTokenSource.Cancel();
                 var timeout = TimeSpan.FromSeconds(3);
                 successfullyFinished = _backgroundTask.Wait(timeout);
             }
