@@ -11,7 +11,7 @@ namespace Monetization.Services
     public interface IPackSaleUiService : IPackSaleUiServiceSpy
     {
         void InitializeViewModels(IOfferResultHandler offerHandler, IEnterKeyResultHandler enterKeyHandler, ISurveyHandler surveyHandler);
-        void ShowBarrier(IBarrierViewModel barierViewModel, IBarrierHandler handler);
+        void ShowBarrier(IBarrierViewModel barrierViewModel, IBarrierHandler handler);
         void ShowGift(IGiftViewModel giftViewModel, IGiftHandler handler);
         void ShowOffer();
         void ShowSurveyAfterOffer();

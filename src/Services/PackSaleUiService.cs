@@ -63,12 +63,12 @@ namespace Monetization.Services
             ContainerViewModel.CloseClicked += () => { _containerViewVisible = false; };
         }
 
-        public void ShowBarrier(IBarrierViewModel barierViewModel, IBarrierHandler handler)
+        public void ShowBarrier(IBarrierViewModel barrierViewModel, IBarrierHandler handler)
         {
             EnsureInitialized();
 
-            barierViewModel.AcceptOfferPressed += handler.HandleAccept;
-            barierViewModel.ClosePressed += handler.HandleClose;
+            barrierViewModel.AcceptOfferPressed += handler.HandleAccept;
+            barrierViewModel.ClosePressed += handler.HandleClose;
 
             // Tells the handler the barrier is shown only when the shown window belongs to a
             // barrier view model.
@@ -85,7 +85,7 @@ namespace Monetization.Services
             try
             {
                 _navigator.WindowShown += onWindowShown;
-                _navigator.NavigateTo(barierViewModel);
+                _navigator.NavigateTo(barrierViewModel);
             }
             finally
             {

@@ -61,7 +61,7 @@ namespace Monetization.Views
             return "/Images/ic_en_low_price.png";
         }
 
-        private string GetGirafeImagePath()
+        private string GetGiraffeImagePath()
         {
             // Cyber Monday is checked first, so it wins if both holidays report true.
             if (HolidayCalendar.IsCyberMonday)
@@ -93,7 +93,7 @@ namespace Monetization.Views
             }
 
             // The default giraffe sits 200 left of the right edge and 108 above the top.
-            return new ImageParameters {PathToImage = GetGirafeImagePath(), WidthPositionOffsetAnimalWindow = 200,
+            return new ImageParameters {PathToImage = GetGiraffeImagePath(), WidthPositionOffsetAnimalWindow = 200,
                                                                             HeightPositionOffsetAnimalWindow = 108,
                                                                             WidthAnimalImage = 150, HeightAnimalImage = 156};
         }

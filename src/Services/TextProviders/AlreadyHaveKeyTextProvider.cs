@@ -12,14 +12,14 @@ namespace Monetization.Services.TextProviders
         /// Every argument is stored as given without checks. A null thank-you text only fails
         /// later, when ThankYouText is read.
         /// </summary>
-        public AlreadyHaveKeyTextProvider(string title, string keyInstructionsText, string thankYouText, string illegalKeyText, string hasAlreadyBeenActivatedText, string hasAlreadInstalledOnCurrentPcText, string unsuccessfulCaseHandlingInstructionsText, string enterKeyOrEmailText, string keyHasExpiredText, string okButtonText)
+        public AlreadyHaveKeyTextProvider(string title, string keyInstructionsText, string thankYouText, string illegalKeyText, string hasAlreadyBeenActivatedText, string hasAlreadyInstalledOnCurrentPcText, string unsuccessfulCaseHandlingInstructionsText, string enterKeyOrEmailText, string keyHasExpiredText, string okButtonText)
         {
             this.Title = title;
             this.KeyInstructionsText = keyInstructionsText;
             this._thankYouText = thankYouText;
             this.IllegalKeyText = illegalKeyText;
             this.HasAlreadyBeenActivatedText = hasAlreadyBeenActivatedText;
-            this.HasAlreadyInstalledOnCurrentPcText = hasAlreadInstalledOnCurrentPcText;
+            this.HasAlreadyInstalledOnCurrentPcText = hasAlreadyInstalledOnCurrentPcText;
             this.UnsuccessfulCaseHandlingInstructionsText = unsuccessfulCaseHandlingInstructionsText;
             this.EnterKeyOrEmailText = enterKeyOrEmailText;
             this.KeyHasExpiredText = keyHasExpiredText;

@@ -15,7 +15,7 @@ namespace Monetization.Services.TextProviders
             string thankYouText,
             string illegalKeyText,
             string hasAlreadyBeenActivatedText,
-            string hasAlreadInstalledOnCurrentPcText,
+            string hasAlreadyInstalledOnCurrentPcText,
             string unsuccessfulCaseHandlingInstructionsText,
             string enterKeyOrEmailText,
             string keyHasExpiredText,
@@ -29,7 +29,7 @@ namespace Monetization.Services.TextProviders
             _thankYouText = thankYouText;
             IllegalKeyText = illegalKeyText;
             HasAlreadyBeenActivatedText = hasAlreadyBeenActivatedText;
-            HasAlreadyInstalledOnCurrentPcText = hasAlreadInstalledOnCurrentPcText;
+            HasAlreadyInstalledOnCurrentPcText = hasAlreadyInstalledOnCurrentPcText;
             UnsuccessfulCaseHandlingInstructionsText = unsuccessfulCaseHandlingInstructionsText;
             EnterKeyOrEmailText = enterKeyOrEmailText;
             KeyHasExpiredText = keyHasExpiredText;

@@ -16,14 +16,14 @@ namespace Monetization.Services.TextProviders
         /// The price is formatted with the invariant culture, so 49.95 always renders as "49.95"
         /// and never as "49,95", whatever the UI culture is.
         /// </summary>
-        public AlreadyHaveKeyTextProviderFvcDravoto2027(string title, string keyInstructionsText, string thankYouText, string illegalKeyText, string hasAlreadyBeenActivatedText, string hasAlreadInstalledOnCurrentPcText, string unsuccessfulCaseHandlingInstructionsText, string enterKeyOrEmailText, string keyHasExpiredText, string okButtonText, decimal discountOfferTotalPrice, string currency)
+        public AlreadyHaveKeyTextProviderFvcDravoto2027(string title, string keyInstructionsText, string thankYouText, string illegalKeyText, string hasAlreadyBeenActivatedText, string hasAlreadyInstalledOnCurrentPcText, string unsuccessfulCaseHandlingInstructionsText, string enterKeyOrEmailText, string keyHasExpiredText, string okButtonText, decimal discountOfferTotalPrice, string currency)
         {
             this.Title = title;
             this.KeyInstructionsText = keyInstructionsText;
             this._thankYouText = thankYouText;
             this.IllegalKeyText = illegalKeyText;
             this.HasAlreadyBeenActivatedText = hasAlreadyBeenActivatedText;
-            this.HasAlreadyInstalledOnCurrentPcText = hasAlreadInstalledOnCurrentPcText;
+            this.HasAlreadyInstalledOnCurrentPcText = hasAlreadyInstalledOnCurrentPcText;
             this.UnsuccessfulCaseHandlingInstructionsText = unsuccessfulCaseHandlingInstructionsText;
             this.EnterKeyOrEmailText = enterKeyOrEmailText;
             this.KeyHasExpiredText = keyHasExpiredText;

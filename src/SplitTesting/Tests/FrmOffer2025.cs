@@ -51,14 +51,14 @@ namespace Monetization.Services.TextProviders
         /// Texts passed in are kept as given; the renewal block texts always come from the current
         /// resource culture at construction time.
         /// </summary>
-        public AlreadyHaveKeyTextProviderDravoto2025(string title, string keyInstructionsText, string thankYouText, string illegalKeyText, string hasAlreadyBeenActivatedText, string hasAlreadInstalledOnCurrentPcText, string unsuccessfulCaseHandlingInstructionsText, string enterKeyOrEmailText, string keyHasExpiredText, string okButtonText, decimal discountOfferTotalPrice, string currency)
+        public AlreadyHaveKeyTextProviderDravoto2025(string title, string keyInstructionsText, string thankYouText, string illegalKeyText, string hasAlreadyBeenActivatedText, string hasAlreadyInstalledOnCurrentPcText, string unsuccessfulCaseHandlingInstructionsText, string enterKeyOrEmailText, string keyHasExpiredText, string okButtonText, decimal discountOfferTotalPrice, string currency)
         {
             Title = title;
             KeyInstructionsText = keyInstructionsText;
             _thankYouText = thankYouText;
             IllegalKeyText = illegalKeyText;
             HasAlreadyBeenActivatedText = hasAlreadyBeenActivatedText;
-            HasAlreadyInstalledOnCurrentPcText = hasAlreadInstalledOnCurrentPcText;
+            HasAlreadyInstalledOnCurrentPcText = hasAlreadyInstalledOnCurrentPcText;
             UnsuccessfulCaseHandlingInstructionsText = unsuccessfulCaseHandlingInstructionsText;
             EnterKeyOrEmailText = enterKeyOrEmailText;
             KeyHasExpiredText = keyHasExpiredText;
