@@ -74,7 +74,7 @@ namespace Monetization.Services
         /// <summary>
         /// Asynchronously wait license key for the specified product
         /// </summary>
-        /// <param name="paramId">Product id</param>
+        /// <param name="paramId">Payment session id</param>
         /// <param name="cancellationToken">Cancellation token</param>
         /// <returns>License key</returns> 
         public async Task<string> WaitForLicenseKeyAsync(string paramId, CancellationToken cancellationToken)

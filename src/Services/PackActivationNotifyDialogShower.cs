@@ -8,11 +8,11 @@ namespace Monetization.Services
     /// </summary>
     public class PackActivationNotifyDialogShower : INotifyDialogShower
     {
-        private readonly IPackInstalledTextProvider _packFormsTextProvider;
+        private readonly IPackInstalledTextProvider _packInstalledTextProvider;
 
-        public PackActivationNotifyDialogShower(IPackInstalledTextProvider packFormsTextProvider)
+        public PackActivationNotifyDialogShower(IPackInstalledTextProvider packInstalledTextProvider)
         {
-            _packFormsTextProvider = packFormsTextProvider;
+            _packInstalledTextProvider = packInstalledTextProvider;
         }
 
         public void Show()
@@ -20,15 +20,15 @@ namespace Monetization.Services
             // The first button gets the pack's own text; the others use the shared Yes, Cancel and
             // No captions.
             var buttonTextProvider = new DravotoDialogButtonTextProvider(
-                _packFormsTextProvider.PackInstalledButtonText,
+                _packInstalledTextProvider.PackInstalledButtonText,
                 Common.DravotoCommon.Yes,
                 Common.DravotoCommon.Cancel,
                 Common.DravotoCommon.No);
             var dialogShower = new DravotoDialogShower(buttonTextProvider);
 
             dialogShower.Show(
-                _packFormsTextProvider.PackInstalledWindowTitle,
-                _packFormsTextProvider.PackInstalledWindowText,
+                _packInstalledTextProvider.PackInstalledWindowTitle,
+                _packInstalledTextProvider.PackInstalledWindowText,
                 DravotoDialogIcon.Information);
         }
     }

@@ -101,7 +101,7 @@ namespace Monetization.Wizards {
 			_packSaleUiService.ApplyKeyValidationResult(_licenseChecker.CheckKey(e.Key, true));
 		}
 
-		private void ShowBarrier(Object o, EventArgs eventArgs) {
+		private void ShowBarrier(object sender, EventArgs eventArgs) {
 			// A new view model is made each time the barrier is shown and kept in a field, so
 			// HandleAccept closes the same instance that was shown.
 			_barrierViewModel = new AudioDurationConstraintPopupViewModel(new AudioDurationConstraintTextProvider());

@@ -44,7 +44,7 @@ namespace Monetization.Services.KeyAutoActivation
         public event Action<string> KeyReceived;
         public event Action KeyReceiveFailed;
 
-        public void StartTryingToReceiveKey(Guid paramId)
+        public void StartTryingToReceiveKey(Guid paymentSessionId)
         {
             CancellationTokenSource cancellationTokenSource;
             lock (_lock)
@@ -65,7 +65,7 @@ namespace Monetization.Services.KeyAutoActivation
             {
                 try
                 {
-                    var result = await _licenseKeyReceiver.WaitForLicenseKeyAsync(paramId.ToString(), cancellationTokenSource.Token);
+                    var result = await _licenseKeyReceiver.WaitForLicenseKeyAsync(paymentSessionId.ToString(), cancellationTokenSource.Token);
 
                     Key = result;
 
@@ -146,9 +146,9 @@ namespace Monetization.Services.KeyAutoActivation
             _cancellationTokenSource?.Dispose();
         }
 
-        private void OnKeyReceived(string obj)
+        private void OnKeyReceived(string key)
         {
-            KeyReceived?.Invoke(obj);
+            KeyReceived?.Invoke(key);
         }
 
         private void OnKeyReceiveFailed()

@@ -10,7 +10,7 @@ namespace Monetization.Services.KeyAutoActivation
         string Key { get; }
         event Action<string> KeyReceived;
         event Action KeyReceiveFailed;
-        void StartTryingToReceiveKey(Guid paramId);
+        void StartTryingToReceiveKey(Guid paymentSessionId);
         void StopTryingToReceiveKeyAfter(TimeSpan time);
     }
 }

@@ -149,7 +149,7 @@ namespace Monetization.Wizards.Mega
                 _autoActivationService.KeyReceiveFailed += OnAutoActivationServiceOnKeyReceiveFailed;
 
                 var paymentSessionId =
-                    paymentSessionObject is string str && !string.IsNullOrEmpty(str) ? Guid.Parse(str) : _paymentInfo.PaymentSessionId;
+                    paymentSessionObject is string paymentSessionIdText && !string.IsNullOrEmpty(paymentSessionIdText) ? Guid.Parse(paymentSessionIdText) : _paymentInfo.PaymentSessionId;
 
                 _autoActivationService.StartTryingToReceiveKey(paymentSessionId);
                 // Polling is bounded to 20 seconds. A receive failure fires KeyRetrievalFailed,
