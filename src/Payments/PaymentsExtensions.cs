@@ -23,7 +23,7 @@ namespace Monetization.Payments
         /// </summary>
         public static string ToAnalyticsString(this MegaPackPurchaseFormSource source) => ToSnakeCase(source);
 
-        public static string ToAnalyticString(this OfferwallTunnel tunnel) => ToSnakeCase(tunnel);
+        public static string ToAnalyticsString(this OfferwallTunnel tunnel) => ToSnakeCase(tunnel);
 
         public static string ToUserBehaviorAnalyticsString(this OfferType offerType) => ToSnakeCase(offerType);
 

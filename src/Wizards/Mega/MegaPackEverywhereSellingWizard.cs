@@ -394,7 +394,7 @@ namespace Monetization.Wizards.Mega
             {
                 var itemName = _isDiscountOffer ? "Giraffe Mega Pack" : "Mega Pack";
                 _analytics.HandleEvent(
-                    new ClickAlreadyHaveKeyButtonEvent(itemName, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticString()));
+                    new ClickAlreadyHaveKeyButtonEvent(itemName, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticsString()));
             }
 
             _stateMachine.Fire(MegaPackEverywhereStateMachineTrigger.OfferAlreadyHaveKeyClicked);
@@ -451,7 +451,7 @@ namespace Monetization.Wizards.Mega
             {
                 var itemName = _isDiscountOffer ? "Giraffe Mega Pack" : "Mega Pack";
                 _analytics.HandleEvent(
-                    new ClickBuyTheKeyEvent(itemName, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticString()));
+                    new ClickBuyTheKeyEvent(itemName, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticsString()));
             }
 
             _stateMachine.Fire(MegaPackEverywhereStateMachineTrigger.EnterKeyGetKey);
@@ -491,7 +491,7 @@ namespace Monetization.Wizards.Mega
                 packFullName = "Mega Pack Dravoto 2027 FVC";
             }
 
-            _analytics.HandleEvent(new ShowPackOfferEvent(packFullName, false, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticString()));
+            _analytics.HandleEvent(new ShowPackOfferEvent(packFullName, false, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticsString()));
         }
 
         private void SendShowDiscountOfferEvent(string packName)
@@ -510,7 +510,7 @@ namespace Monetization.Wizards.Mega
                 packFullName = "Giraffe Mega Pack Dravoto 2027 FVC";
             }
 
-            _analytics.HandleEvent(new ShowPackOfferEvent(packFullName, false, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticString()));
+            _analytics.HandleEvent(new ShowPackOfferEvent(packFullName, false, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticsString()));
             _analytics.HandleEvent(new GiraffeGoldPackShowFormEvent(_wizardSessionId));
             // Sends three events for one discount display: the generic pack offer, the
             // wizard-session event, and the discount sender's event.
@@ -546,7 +546,7 @@ namespace Monetization.Wizards.Mega
             // PayPal reports the offer type with ToString, while card checkout uses
             // ToUserBehaviorAnalyticsString, so the same offer may be labelled differently between
             // the two.
-            _analytics.HandleEvent(new ClickPaymentButtonEvent(packFullName, "PP", offerAcceptedEventArgs.Offer.Type.ToString(), paymentSessionId, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticString()));
+            _analytics.HandleEvent(new ClickPaymentButtonEvent(packFullName, "PP", offerAcceptedEventArgs.Offer.Type.ToString(), paymentSessionId, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticsString()));
             _offerAnalyticsSender.SendPaySelectedEvent(offerAcceptedEventArgs.Offer, "paypal", _purchaseFormSource);
             
         }
@@ -572,7 +572,7 @@ namespace Monetization.Wizards.Mega
             {
                 packFullName = fromDiscount ? "Giraffe Mega Pack Dravoto 2027 FVC" : "Mega Pack Dravoto 2027 FVC";
             }
-            _analytics.HandleEvent(new ClickPaymentButtonEvent(packFullName, "FS", offerAcceptedEventArgs.Offer.Type.ToUserBehaviorAnalyticsString(), paymentSessionId, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticString()));
+            _analytics.HandleEvent(new ClickPaymentButtonEvent(packFullName, "FS", offerAcceptedEventArgs.Offer.Type.ToUserBehaviorAnalyticsString(), paymentSessionId, _purchaseFormSource, _offerwallTunnelMap.Tunnel.ToAnalyticsString()));
             _offerAnalyticsSender.SendPaySelectedEvent(offerAcceptedEventArgs.Offer, "fastspring", _purchaseFormSource);
         }
 
@@ -581,7 +581,7 @@ namespace Monetization.Wizards.Mega
             // Called from both offer screens and from card checkout, so the builder always holds
             // the current source and tunnel.
             _paymentParametersBuilder.SetAdditionalParameter("fvc_mega_pack_from", _purchaseFormSource);
-            _paymentParametersBuilder.SetAdditionalParameter("features", _offerwallTunnelMap.Tunnel.ToAnalyticString());
+            _paymentParametersBuilder.SetAdditionalParameter("features", _offerwallTunnelMap.Tunnel.ToAnalyticsString());
         }
     }
 }

@@ -118,7 +118,7 @@ namespace Monetization.Wizards.Mega {
 			// wizard below both take that same map.
 			_offerwallTunnelMap.SetSource(purchaseFormSource);
 
-			IOfferDesignProvider offerDesignProvider = GetDesignProviderBySource();
+			IOfferDesignProvider offerDesignProvider = GetSeasonalDesignProvider();
 
 			Currency currency = _offerCurrencyProvider.GetCurrency();
 			IEnumerable<IOffer> offers = _packOffersFactory.GetMegaPackEverywhereOffers(_subscriptionPricesProvider);
@@ -149,7 +149,7 @@ namespace Monetization.Wizards.Mega {
 
 			// Either seasonal flag picks the seasonal discount texts, so keep this check matching
 			// the flags checked in GetFormsTextProvider, GetMegaPackSale and
-			// GetDesignProviderBySource.
+			// GetSeasonalDesignProvider.
 			if (SplitTesting.Tests.Dravoto20XXOffers.Is2026OffersEnabled || SplitTesting.Tests.Dravoto20XXOffers.Is2027OffersEnabled) {
 				discountOfferTextProvider = new GiraffeOfferTextProviderDravoto2025(
 					discountPriceProvider.GetDiscount(),
@@ -231,7 +231,7 @@ namespace Monetization.Wizards.Mega {
 
 		private IPackFormsTextProvider GetFormsTextProvider(IEnumerable<IOffer> offers, Currency currency) {
 			// When both flags are on, the 2026 branch wins, just as it does in GetMegaPackSale and
-			// GetDesignProviderBySource. First throws InvalidOperationException if the offers lack
+			// GetSeasonalDesignProvider. First throws InvalidOperationException if the offers lack
 			// the matching promo product.
 			if (SplitTesting.Tests.Dravoto20XXOffers.Is2026OffersEnabled) {
 				return new Dravoto2025FormsTextProvider(
@@ -263,10 +263,9 @@ namespace Monetization.Wizards.Mega {
 		}
 
 		/// <summary>
-		/// Despite its name, this method ignores the purchase form source and chooses the design
-		/// only from the seasonal flags.
+		/// Chooses the design only from the seasonal flags; the purchase form source plays no part.
 		/// </summary>
-		private IOfferDesignProvider GetDesignProviderBySource() {
+		private IOfferDesignProvider GetSeasonalDesignProvider() {
 			if (SplitTesting.Tests.Dravoto20XXOffers.Is2026OffersEnabled) {
 				return new MegaPackDravoto2026OfferDesignProvider();
 			} else if (SplitTesting.Tests.Dravoto20XXOffers.Is2027OffersEnabled) {
