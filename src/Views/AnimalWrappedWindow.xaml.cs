@@ -32,8 +32,7 @@ namespace Monetization.Views
         /// </summary>
         public AnimalWrappedWindow()
         {
-            var animalComponentWindow = new AnimalComponentWindow();
-            AnimalComponentWindow = animalComponentWindow;
+            AnimalComponentWindow = new AnimalComponentWindow();
         }
 
         public IDragStartStopHandler AnimalComponentWindow { get; }

@@ -65,9 +65,7 @@ namespace Monetization.Services.KeyAutoActivation
             {
                 try
                 {
-                    var result = await _licenseKeyReceiver.WaitForLicenseKeyAsync(paymentSessionId.ToString(), cancellationTokenSource.Token);
-
-                    Key = result;
+                    Key = await _licenseKeyReceiver.WaitForLicenseKeyAsync(paymentSessionId.ToString(), cancellationTokenSource.Token);
 
                     // A null or empty key counts as a failure.
                     if (!string.IsNullOrEmpty(Key))
@@ -117,12 +115,11 @@ namespace Monetization.Services.KeyAutoActivation
                 cancellationTokenSource = _cancellationTokenSource;
             }
 
-            var successfullyFinished = false;
             try
             {
                 cancellationTokenSource.Cancel();
                 var timeout = TimeSpan.FromSeconds(3);
-                successfullyFinished = _backgroundTask.Wait(timeout);
+                _backgroundTask.Wait(timeout);
             }
             finally
             {

@@ -116,7 +116,7 @@ namespace Monetization.Services.SuperSale
             ContainerViewModel.EnterKeyViewModel = _superSalePackViewModelsFactory.CreateEnterKeyViewModel();
             ContainerViewModel.EnterKeyViewModel.OnAcceptButtonClicked += s => CloseEnterKey();
 
-            var viewModel = ContainerViewModel.EnterKeyViewModel as IViewModelWithVisibility;
+            var viewModel = ContainerViewModel.EnterKeyViewModel;
 
             // The key is set while the view model is marked visible, and visibility is reset
             // afterwards even if the assignment throws.
